@@ -1,0 +1,1243 @@
+using global::System;
+using global::System.Diagnostics;
+using global::System.Runtime.CompilerServices;
+using global::System.Runtime.InteropServices;
+using global::System.Security;
+
+internal partial class Module1
+{
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal unsafe static bool
+		IsNullCy(cy* a)
+    {
+		long* num = (long*)a;
+		int result;
+		if (*num == 0)
+			result = 1;
+		else
+			result = 0;
+		return result != 0;
+    }
+
+    internal unsafe static void
+		AssignPresentationStyle(ku* a, CNOI_PresentationStyle* other_pRep)
+    {
+		if (other_pRep != null) 
+			AddReference((CNOI_BaseRefCount*)other_pRep);
+		if (*(long*)a != 0L) 
+			ReleaseReference((CNOI_BaseRefCount*)*(long*)a);
+		*(long*)a = (long)other_pRep;
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+	internal unsafe static bool
+		IsNullCo(co* a)
+    {
+		long* num = (long*)a;
+		int result;
+		if (*num == 0)
+			result = 1;
+		else
+			result = 0;
+		return result != 0;
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+	internal unsafe static bool
+		IsNullKz(kz* a)
+    {
+		long* num = (long*)a;
+		int result;
+		if (*num == 0)
+			result = 1;
+		else
+			result = 0;
+		return result != 0;
+    }
+
+    internal unsafe static NativeLayouts.cg*
+		MoveAssignContainer(NativeLayouts.cg* a, NativeLayouts.cg* _Right)
+    {
+		NativeLayouts.cg* result;
+		if ((nint)a == (nint)ReturnCgArg(_Right))
+        {
+			result = a;
+		}
+		else
+		{
+			NativeLayouts.ds* val = bvy(a);
+			NativeLayouts.ds* val2 = bvy(_Right);
+			bvz(a);
+			ReleaseDsSource(val, val2);
+			bwa(a, _Right);
+			result = a;
+		}
+		return result;
+	}
+
+	internal unsafe static ky*
+		InitKyFromKt(ky* a, kt* other)
+    {
+		*(long*)a = 0L;
+		AssignGeometryRef(a, (CNOI_Geometry*)(*(long*)other));
+		return a;
+    }
+
+	internal unsafe static ky*
+		InitKyFromCq(ky* a, cq* other)
+    {
+		*(long*)a = 0L;
+		AssignGeometryRef(a, (CNOI_Geometry*)(*(long*)other));
+		return a;
+    }
+
+	internal unsafe static kt*
+		InitKtFromKy(kt* a, ky* other)
+    {
+		*(long*)a = 0L;
+		ReplaceKtPointer(a, (CNOI_GeoBRep3D*)(*(long*)other));
+		return a;
+    }
+
+	internal unsafe static cq*
+		InitCqFromKy(cq* a, ky* other)
+    {
+		*(long*)a = 0L;
+		bvm(a, (cy*)(*(long*)other));
+		return a;
+    }
+
+	internal unsafe static co*
+		ReturnCoPtr(co* _Ptr)
+    {
+		return (co*)_Ptr;
+    }
+
+	internal unsafe static co*
+		ReturnCoArg(co* _Arg)
+    {
+		return (co*)_Arg;
+    }
+
+	internal unsafe static NativeLayouts.ip*
+		ReturnIpArg(NativeLayouts.ip* _Arg)
+    {
+		return (NativeLayouts.ip*)_Arg;
+    }
+
+	internal unsafe static co*
+		ExchangeCoPointer(co** _Val, void** _New_val)
+    {
+		co* result = (co*)*(long*)_Val;
+		*(long*)_Val = *(long*)_New_val;
+		return (co*)result;
+    }
+
+	internal unsafe static NativeLayouts.jf*
+		EmplaceThreeCoArgs(NativeLayouts.jf* _This, NativeLayouts._One_then_variadic_args_t __unnamed000, NativeLayouts.ip* _Val1, co** _Val2, co** _Val3, co** _Val4)
+    {
+		IdentityIp(_Val1);
+		long result = *(long*)ReturnCoPtrArg(_Val4);
+		long num = *(long*)ReturnCoPtrArg(_Val3);
+		long ptr = *(long*)ReturnCoPtrArg(_Val2);
+		ctl((NativeLayouts.jz*)_This, ptr, num, result);
+		return _This;
+	}
+
+	internal unsafe static NativeLayouts.jf*
+		ValueInitJf(NativeLayouts.jf* _This, NativeLayouts._Zero_then_variadic_args_t A_0)
+    {
+		ReturnIpPtr((NativeLayouts.ip*)_This);
+		ctl((NativeLayouts.jz*)_This);
+		return _This;
+    }
+
+	internal unsafe static NativeLayouts.cg*
+		ReturnCgArg(NativeLayouts.cg* _Val)
+    {
+		return (NativeLayouts.cg*)_Val;
+    }
+
+	internal unsafe static void
+		ReleaseDsSource(NativeLayouts.ds* _Left, NativeLayouts.ds* _Right)
+    {
+		bzu(_Right);
+    }
+
+	[SpecialName]
+	internal unsafe static ks*
+		AssignKsRef(ks* a, ks* other)
+    {
+		*(long*)a = 0L;
+		AssignFreeAttributeSet(a, (CNOI_FreeAttributeSet*)(*(long*)other));
+		return a;
+    }
+
+	internal unsafe static void
+		ReleaseKs(ks* a)
+    {
+		if (*(long*)a != 0L) 
+			ReleaseReference((CNOI_BaseRefCount*)*(long*)a);
+    }
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal unsafe static bool
+		NotEqualLa(la* a, void* op)
+    {
+		int result;
+		if (!dgh(a, op))
+			result = 1;
+		else
+			result = 0;
+		return result != 0;
+    }
+
+	[SpecialName]
+	internal unsafe static la*
+		AssignLaRef(la* a, la* other)
+    {
+		*(long*)a = 0L;
+		AssignFreeAttribute(a, (CNOI_FreeAttribute*)(*(long*)other));
+		return a;
+    }
+
+	internal unsafe static void
+		ReleaseLa(la* a)
+    {
+		if (*(long*)a != 0L) 
+			ReleaseReference((CNOI_BaseRefCount*)*(long*)a);
+    }
+
+	internal unsafe static void
+		ReleaseLb(lb* a)
+    {
+		if (*(long*)a != 0L) 
+			ReleaseReference((CNOI_BaseRefCount*)*(long*)a);
+    }
+
+	internal unsafe static void
+		ReleaseLc(lc* a)
+    {
+		if (*(long*)a != 0L) 
+			ReleaseReference((CNOI_BaseRefCount*)*(long*)a);
+    }
+
+	internal unsafe static void
+		ClearLd(NativeLayouts.NativeBlock24C* a)
+    {
+		dgj(a);
+    }
+
+	internal unsafe static NativeLayouts.le*
+		ReturnLe(NativeLayouts.le* a)
+    {
+		return a;
+    }
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal unsafe static bool
+		NotEqualLf(lf* a, void* op)
+    {
+		int result;
+		if (!dgk(a, op))
+			result = 1;
+		else
+			result = 0;
+		return result != 0;
+    }
+
+	internal unsafe static void
+		ReleaseLf(lf* a)
+    {
+		if (*(long*)a != 0L) 
+			ReleaseReference((CNOI_BaseRefCount*)*(long*)a);
+    }
+
+	internal unsafe static void
+		AssignGeometryRef(ky* a, CNOI_Geometry* other_pRep)
+    {
+		if (other_pRep != null)
+			AddReference((CNOI_BaseRefCount*)other_pRep);
+		if (*(long*)a != 0L)
+			ReleaseReference((CNOI_BaseRefCount*)*(long*)a);
+		*(long*)a = (long)other_pRep;
+	}
+
+	internal unsafe static void
+		ReleaseLg(lg* a)
+    {
+		if (*(long*)a != 0L) 
+			ReleaseReference((CNOI_BaseRefCount*)*(long*)a);
+    }
+
+	internal unsafe static NativeLayouts.ip*
+		ReturnIpPtr(NativeLayouts.ip* _Arg)
+    {
+		return _Arg;
+    }
+
+	internal unsafe static ks*
+		LoadKsFromKr(NativeLayouts.kr* a)
+    {
+		return (ks*)*(long*)a;
+    }
+
+	internal unsafe static void
+		AssignFreeAttributeSet(ks* a, CNOI_FreeAttributeSet* other_pRep)
+    {
+		if (other_pRep != null)
+			AddReference((CNOI_BaseRefCount*)other_pRep);
+		if (*(long*)a != 0L)
+			ReleaseReference((CNOI_BaseRefCount*)*(long*)a);
+		*(long*)a = (long)other_pRep;
+    }
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal unsafe static bool
+		IsNullKs(ks* a)
+    {
+		long* num = (long*)a;
+		int result;
+		if (*num == 0)
+			result = 1;
+		else
+			result = 0;
+		return result != 0;
+    }
+
+	internal unsafe static void
+		AssignFreeAttribute(la* a, CNOI_FreeAttribute* other_pRep)
+    {
+		if (other_pRep != null)
+			AddReference((CNOI_BaseRefCount*)other_pRep);
+		if (*(long*)a != 0L)
+			ReleaseReference((CNOI_BaseRefCount*)*(long*)a);
+		*(long*)a = (long)other_pRep;
+    }
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal unsafe static bool
+		IsNullLb(lb* a)
+    {
+		long* num = (long*)a;
+		int result;
+		if (*num == 0)
+			result = 1;
+		else
+			result = 0;
+		return result != 0;
+    }
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal unsafe static bool
+		IsNullLf(lf* a)
+    {
+		long* num = (long*)a;
+		int result;
+		if (*num == 0)
+			result = 1;
+		else
+			result = 0;
+		return result != 0;
+    }
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal unsafe static bool
+		IsNullLg(lg* a)
+    {
+		long* num = (long*)a;
+		int result;
+		if (*num == 0)
+			result = 1;
+		else
+			result = 0;
+		return result != 0;
+    }
+
+	internal unsafe static NativeLayouts.le*
+		GetLeFromLd(NativeLayouts.NativeBlock24C* a)
+    {
+		NativeLayouts.le* arg = CastLhToLe((NativeLayouts.lh*)a);
+		return arg;
+    }
+
+	internal unsafe static void
+		DeallocateKsArray(NativeLayouts.le* a, ks* _Ptr, ulong _Count)
+    {
+		ulong num = _Count * 8uL;
+		can((void*)_Ptr, num);
+    }
+
+	internal unsafe static NativeLayouts.le*
+		CastLhToLe(NativeLayouts.lh* a)
+    {
+		return (NativeLayouts.le*)a;
+    }
+
+	internal unsafe static co*
+		ReturnCoForCopy(co* _Arg)
+    {
+		return (co*)_Arg;
+    }
+
+	internal unsafe static co*
+		ReturnCoForMove(co* _Arg)
+    {
+		return (co*)_Arg;
+    }
+
+	internal unsafe static co**
+		ReturnCoPtrArg(co** _Arg)
+    {
+		return (co**)_Arg;
+    }
+
+	internal unsafe static NativeLayouts._Zero_then_variadic_args_t*
+		ReturnZeroTagPtr(NativeLayouts._Zero_then_variadic_args_t* _Arg)
+    {
+		return (NativeLayouts._Zero_then_variadic_args_t*)_Arg;
+    }
+
+	internal unsafe static ulong*
+		ReturnUlongPtr(ulong* _Arg)
+    {
+		return (ulong*)_Arg;
+    }
+
+	internal unsafe static NativeLayouts.lh*
+		ConstructLhFromLe(NativeLayouts.lh* _This, NativeLayouts._One_then_variadic_args_t __unnamed000, NativeLayouts.le* _Val1)
+    {
+		ReturnLeArg(_Val1);
+		dhe((NativeLayouts.lj*)_This);
+		return _This;
+	}
+
+	internal unsafe static void
+		ReleaseLi(NativeLayouts.li* a)
+    {
+		if (*(long*)a != 0L) 
+			dgj((NativeLayouts.NativeBlock24C*)*(long*)a);
+    }
+
+	internal unsafe static void
+		ReserveLd(NativeLayouts.NativeBlock24C* a, ulong _Newcapacity)
+    {
+		if (_Newcapacity > dhl(a)) 
+			dhj();
+		dhk(a, _Newcapacity);
+	}
+
+	internal unsafe static void
+		NoOpIbConstruct(NativeLayouts.ib* a, co* A_1, co* A_2)
+    {
+    }
+
+	internal unsafe static ulong
+		GrowCapacity(NativeLayouts.ib* a, ulong _Newsize)
+    {
+		ulong num = dhm(a);
+		ulong num2 = cuq(a);
+		ulong result;
+		ulong num3;
+		if (num > num2 - num / 2uL)
+        {
+			result = num2;
+		}
+        else
+        {
+			num3 = num + num / 2uL;
+			if (num3 < _Newsize)
+            {
+				result = _Newsize;
+			}
+            else
+            {
+				result = num3;
+			}
+		}
+		return result;
+	}
+
+	internal unsafe static NativeLayouts.le*
+		GetLeBaseFromLd(NativeLayouts.NativeBlock24C* a)
+    {
+		NativeLayouts.le* arg = CastLhToLeAlt((NativeLayouts.lh*)a);
+		return arg;
+    }
+
+	internal unsafe static ulong
+		MaxSizeLe(NativeLayouts.le* A_0)
+    {
+		ulong result = 2305843009213693951uL;
+		return result;
+    }
+
+	internal unsafe static NativeLayouts.le*
+		CastLhToLeAlt(NativeLayouts.lh* a)
+    {
+		return (NativeLayouts.le*)a;
+    }
+
+	internal unsafe static ulong
+		ExchangeUlong(ulong* _Val, ulong* _New_val)
+    {
+		ulong result = (ulong)(*(long*)_Val);
+		*(long*)_Val = *(long*)_New_val;
+		return (ulong)result;
+    }
+
+	internal unsafe static void
+		ConstructCoAt(NativeLayouts.ip* __unnamed000, co* _Ptr, co* a)
+    {
+		PlacementNewCo(_Ptr, ReturnCoForCopy(a));
+    }
+
+	internal unsafe static co*
+		DereferenceCo(co** _It)
+    {
+		return (co*)*(long*)_It;
+    }
+
+	internal unsafe static void
+		ConstructCoAtFromB(NativeLayouts.ip* __unnamed000, co* _Ptr, co* a)
+    {
+		PlacementNewCoFromB(_Ptr, ReturnCoForMove(a));
+    }
+
+	internal unsafe static NativeLayouts.le*
+		ReturnLeArg(NativeLayouts.le* _Arg)
+    {
+		return _Arg;
+    }
+
+	internal unsafe static ks**
+		ReturnKsPtrArg(ks** _Arg)
+    {
+		return _Arg;
+    }
+
+	internal unsafe static ks*
+		DereferenceKs(ks** _It)
+    {
+		return (ks*)*(long*)_It;
+    }
+
+	internal unsafe static ks*
+		DereferenceKsSentinel(ks** _Se)
+    {
+		return (ks*)*(long*)_Se;
+    }
+
+	internal unsafe static ks*
+		ReturnKsArg(ks* _Ptr)
+    {
+		return _Ptr;
+    }
+
+	internal unsafe static void
+		DestroyKsAt(NativeLayouts.le* __unnamed000, ks* _Ptr)
+    {
+		DestroyKs(_Ptr);
+    }
+
+	internal unsafe static ks*
+		AllocateKs(NativeLayouts.le* _Al, ulong* _Count)
+    {
+		ks* result = AllocateKsRaw(_Al, (ulong)(*(long*)_Count));
+		return result;
+	}
+
+	internal unsafe static ks*
+		AllocateKsRaw(NativeLayouts.le* a, ulong _Count)
+	{
+		return (ks*)cdn(civ(_Count));
+    }
+
+	internal unsafe static co*
+		PlacementNewCo(co* _Location, co* a)
+    {
+		return MoveAssignCo((co*)@new(8uL, (void*)_Location), ReturnCoForCopy(a));
+    }
+
+	internal unsafe static co*
+		PlacementNewCoFromB(co* _Location, co* a)
+    {
+		return MoveAssignCo((co*)@new(8uL, (void*)_Location), ReturnCoForMove(a));
+    }
+
+	internal unsafe static ks**
+		ReturnKsPtrArgB(ks** _Arg)
+    {
+		return _Arg;
+    }
+
+	internal unsafe static void
+		DestroyKs(ks* _Location)
+    {
+		ReleaseKsStorage(_Location, 0u);
+    }
+
+	internal unsafe static void*
+		ReleaseKsStorage(ks* a, uint A_1)
+    {
+		ReleaseKs(a);
+		if ((A_1 & 1u) != 0u)
+        {
+			delete((void*)a, 8uL);
+		}
+		return (void*)a;
+	}
+
+	internal unsafe static ks*
+		ReturnKsArgB(ks* _Arg)
+    {
+		return _Arg;
+    }
+
+	internal unsafe static void
+		ConstructKsAt(NativeLayouts.le* __unnamed000, ks* _Ptr, ks* a)
+    {
+		ConstructKsInPlace(_Ptr, ReturnKsArgB(a));
+    }
+
+	internal unsafe static ks*
+		ConstructKsInPlace(ks* _Location, ks* a)
+    {
+		return AssignKsRef((ks*)@new(8uL, (void*)_Location), ReturnKsArgB(a));
+    }
+
+	internal unsafe static void
+		delete(void* A_0, void* A_1, __clr_placement_new_t A_2)
+    {
+    }
+
+	internal unsafe static void*
+		PlacementNew(ulong __unnamed000, void* _Where, __clr_placement_new_t __unnamed002)
+    {
+		return (void*)_Where;
+	}
+
+	internal unsafe static CNOI_FreeAttribute*
+		GetFreeAttribute(la* a)
+	{
+		return (CNOI_FreeAttribute*)*(long*)a;
+	}
+
+	internal unsafe static void
+		ReleaseLq(lq* a)
+    {
+		if (*(long*)a != 0L) 
+			ReleaseReference((CNOI_BaseRefCount*)*(long*)a);
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+	internal unsafe static bool
+		IsNullLq(lq* a)
+    {
+		long* num = (long*)a;
+		int result;
+		if (*num == 0)
+			result = 1;
+		else
+			result = 0;
+		return result != 0;
+    }
+
+	internal unsafe static void
+		RaiseLogicError(NativeLayouts.logic_error* a)
+    {
+		bqa((NativeLayouts.exception*)a);
+    }
+
+	internal unsafe static void
+		RaiseDomainError(NativeLayouts.domain_error* a)
+    {
+		RaiseLogicError((NativeLayouts.logic_error*)a);
+    }
+
+	internal unsafe static void
+		ReleaseInputMode(Allplan.IFW.Input.BaseInputModeDefines.eInputMode* a)
+    {
+		eox((Allplan.IFW.Framework.BaseEnum*)a);
+    }
+
+	internal unsafe static Allplan.IFW.Input.BaseInputModeDefines.eInputMode*
+		AssignInputMode(Allplan.IFW.Input.BaseInputModeDefines.eInputMode* a, Allplan.IFW.Input.BaseInputModeDefines.eInputMode* A_1)
+    {
+		eoy((Allplan.IFW.Framework.BaseEnum*)a, (Allplan.IFW.Framework.BaseEnum*)A_1);
+		return a;
+	}
+
+	[SpecialName]
+	internal unsafe static Allplan.IFW.Input.BaseInputModeDefines.eInputMode*
+		CopyInputMode(Allplan.IFW.Input.BaseInputModeDefines.eInputMode* a, Allplan.IFW.Input.BaseInputModeDefines.eInputMode* A_1)
+    {
+		emx((Allplan.IFW.Framework.BaseEnum*)a, (Allplan.IFW.Framework.BaseEnum*)A_1);
+		return a;
+	}
+
+	internal unsafe static Allplan.IFW.Input.BaseInputModeDefines.eInputMode*
+		CopyInputModeAlt(Allplan.IFW.Input.BaseInputModeDefines.eInputMode* a, Allplan.IFW.Input.BaseInputModeDefines.eInputMode* A_1)
+    {
+		emx((Allplan.IFW.Framework.BaseEnum*)a, (Allplan.IFW.Framework.BaseEnum*)A_1);
+		return a;
+	}
+
+    [return: MarshalAs(UnmanagedType.U1)]
+	internal unsafe static bool
+		IsNullLv(lv* a)
+    {
+		long* num = (long*)a;
+		int result;
+		if (*num == 0)
+			result = 1;
+		else
+			result = 0;
+		return result != 0;
+    }
+
+	internal unsafe static void
+		ReleaseLv(lv* a)
+    {
+		if (*(long*)a != 0L) 
+			ReleaseReference((CNOI_BaseRefCount*)*(long*)a);
+    }
+
+	internal unsafe static lv*
+		AssignBasisMacroPlacement(lv* a, CNOI_BasisMacroPlacement* p)
+    {
+		*(long*)a = (long)p;
+		if (*(long*)a != 0L) 
+			AddReference((CNOI_BaseRefCount*)*(long*)a);
+		return a;
+    }
+
+	internal unsafe static je*
+		CopyJe(je* a, je* other)
+    {
+		ReplaceJePointer(a, (CNOI_GeoLine3D*)*(long*)other);
+		return a;
+    }
+
+	internal unsafe static void
+		ReleaseLw(lw* a)
+    {
+		if (*(long*)a != 0L) 
+			ReleaseReference((CNOI_BaseRefCount*)*(long*)a);
+    }
+
+	[SpecialName]
+	internal unsafe static lt*
+		AssignLtRef(lt* a, lt* other)
+    {
+		*(long*)a = 0L;
+		AssignDatabaseRef(a, (CNOI_Database*)(*(long*)other));
+		return a;
+    }
+
+	internal unsafe static void
+		ReleaseLt(lt* a)
+    {
+		if (*(long*)a != 0L) 
+			ReleaseReference((CNOI_BaseRefCount*)*(long*)a);
+    }
+
+	[SecurityCritical]
+	[DebuggerStepThrough]
+	internal unsafe static lx*
+		BindObjectInputWrapper(lx* a, GalmeDex.Catalog.ObjectInputWrapper t)
+    {
+		IntPtr value = new IntPtr(*(long*)a);
+		GCHandle gCHandle = (GCHandle)value;
+		gCHandle.Target = t;
+		return a;
+    }
+
+	[SecurityCritical]
+	[DebuggerStepThrough]
+	internal unsafe static void
+		FreeObjectInputHandle(lx* a)
+    {
+		IntPtr value = new IntPtr(*(long*)a);
+		GCHandle gCHandle = (GCHandle)value;
+		gCHandle.Free();
+		*(long*)a = 0L;
+    }
+
+	internal unsafe static lx*
+		AllocObjectInputHandle(lx* a, GalmeDex.Catalog.ObjectInputWrapper t)
+    {
+		IntPtr intPtr = (IntPtr)GCHandle.Alloc(t);
+		*(long*)a = (long)intPtr.ToPointer();
+		return a;
+    }
+
+    [SecuritySafeCritical]
+	internal unsafe static GalmeDex.Catalog.ViewModel
+		GetViewModel(ly* a)
+    {
+		IntPtr value = new IntPtr(*(long*)a);
+		GCHandle gCHandle = (GCHandle)value;
+		return (GalmeDex.Catalog.ViewModel)gCHandle.Target;
+    }
+
+	[SecuritySafeCritical]
+	internal unsafe static GalmeDex.Catalog.ViewModel
+		ReadViewModel(ly* a)
+    {
+		IntPtr value = new IntPtr(*(long*)a);
+		GCHandle gCHandle = (GCHandle)value;
+		return (GalmeDex.Catalog.ViewModel)gCHandle.Target;
+    }
+
+	[SecurityCritical]
+	[DebuggerStepThrough]
+	internal unsafe static ly*
+		SetViewModel(ly* a, GalmeDex.Catalog.ViewModel t)
+    {
+		IntPtr value = new IntPtr(*(long*)a);
+		GCHandle gCHandle = (GCHandle)value;
+		gCHandle.Target = t;
+		return a;
+    }
+
+	[SecurityCritical]
+	[DebuggerStepThrough]
+	internal unsafe static void
+		FreeViewModelHandle(ly* a)
+    {
+		IntPtr value = new IntPtr(*(long*)a);
+		GCHandle gCHandle = (GCHandle)value;
+		gCHandle.Free();
+		*(long*)a = 0L;
+    }
+
+	internal unsafe static ly*
+		AllocViewModelHandle(ly* a, GalmeDex.Catalog.ViewModel t)
+    {
+		IntPtr intPtr = (IntPtr)GCHandle.Alloc(t);
+		*(long*)a = (long)intPtr.ToPointer();
+		return a;
+    }
+
+	internal unsafe static void
+		ReleaseLu(NativeLayouts.lu* a)
+    {
+		dkt(a);
+    }
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal unsafe static bool
+		NotEqualCo(co* a, void* op)
+    {
+		int result;
+		if (!ddi(a, op))
+			result = 1;
+		else
+			result = 0;
+		return result != 0;
+    }
+
+	internal unsafe static NativeLayouts.ib*
+		AssignIbRef(NativeLayouts.ib* a, NativeLayouts.ib* _Right)
+    {
+		NativeLayouts.ib* result;
+		if ((nint)a == (nint)ReturnIbArg(_Right))
+        {
+			result = a;
+		}
+		else
+		{
+			NativeLayouts.ip* val = fjw(a);
+			NativeLayouts.ip* val2 = fjw(_Right);
+			cnv(a);
+			ReleaseIpSource(val, val2);
+			dkv((NativeLayouts.jz*)a, (NativeLayouts.jz*)_Right);
+			result = a;
+		}
+		return result;
+	}
+
+	internal unsafe static NativeLayouts.cg*
+		AssignFromCString(NativeLayouts.cg* a, char* _Ptr)
+    {
+		return bxr(a, _Ptr);
+    }
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal unsafe static bool
+		IsNullLw(lw* a)
+    {
+		long* num = (long*)a;
+		int result;
+		if (*num == 0)
+			result = 1;
+		else
+			result = 0;
+		return result != 0;
+    }
+
+	internal unsafe static void
+		AssignDatabaseRef(lt* a, CNOI_Database* other_pRep)
+    {
+		if (other_pRep != null)
+			AddReference((CNOI_BaseRefCount*)other_pRep);
+		if (*(long*)a != 0L)
+			ReleaseReference((CNOI_BaseRefCount*)*(long*)a);
+		*(long*)a = (long)other_pRep;
+    }
+
+	internal unsafe static NativeLayouts.lz*
+		GetLzFromLu(NativeLayouts.lu* a)
+    {
+		return CastMaToLz((NativeLayouts.ma*)a);
+    }
+
+	internal unsafe static NativeLayouts.lz*
+		GetLzFromLuAlt(NativeLayouts.lu* a)
+    {
+		return CastMaToLzAlt((NativeLayouts.ma*)a);
+    }
+
+	internal unsafe static NativeLayouts.lz*
+		ReturnLzArg(NativeLayouts.lz* a, NativeLayouts.lz* _Al)
+    {
+		return a;
+    }
+
+	internal unsafe static NativeLayouts.cg*
+		bxr(NativeLayouts.cg* a, char* _Ptr)
+    {
+		return bxr(a, _Ptr, bzz(byj(_Ptr)));
+    }
+
+	internal unsafe static NativeLayouts.lz*
+		CastMaToLz(NativeLayouts.ma* a)
+    {
+		return (NativeLayouts.lz*)a;
+    }
+
+	internal unsafe static NativeLayouts.lz*
+		CastMaToLzAlt(NativeLayouts.ma* a)
+    {
+		return (NativeLayouts.lz*)a;
+    }
+
+	internal unsafe static void
+		DeallocateComponents(NativeLayouts.lz* a, GalmeDex.Catalog.GeometryComponent** _Ptr, ulong _Count)
+    {
+		ulong num = _Count * 8uL;
+		can((void*)_Ptr, num);
+    }
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal unsafe static bool
+		DispatchInteractorMessage(eInteractorMessage message, GalmeDex.Catalog.ObjectInput* data)
+    {
+		return eno(message, data);
+    }
+
+	internal unsafe static NativeLayouts.lz*
+		ReturnLzPtr(NativeLayouts.lz* _Arg)
+    {
+		return _Arg;
+    }
+
+	internal unsafe static GalmeDex.Catalog.GeometryComponent**
+		ExchangeComponentPtr(GalmeDex.Catalog.GeometryComponent*** _Val, void** _New_val)
+    {
+		GalmeDex.Catalog.GeometryComponent** result = (GalmeDex.Catalog.GeometryComponent**)*(long*)_Val;
+		*(long*)_Val = *(long*)_New_val;
+		return (GalmeDex.Catalog.GeometryComponent**)result;
+    }
+
+	internal unsafe static NativeLayouts.ma*
+		EmplaceThreeComponentArgs(NativeLayouts.ma* _This, NativeLayouts._One_then_variadic_args_t __unnamed000, NativeLayouts.lz* _Val1, GalmeDex.Catalog.GeometryComponent*** _Val2, GalmeDex.Catalog.GeometryComponent*** _Val3, GalmeDex.Catalog.GeometryComponent*** _Val4)
+    {
+		ReturnLzC(_Val1);
+		long result = *(long*)ReturnComponentsPtr(_Val4);
+		long num = *(long*)ReturnComponentsPtr(_Val3);
+		long ptr = *(long*)ReturnComponentsPtr(_Val2);
+		dlj((NativeLayouts.mc*)_This, ptr, num, result);
+		return _This;
+	}
+
+	internal unsafe static NativeLayouts.ma*
+		EmplaceComponentOne(NativeLayouts.ma* _This, NativeLayouts._One_then_variadic_args_t __unnamed000, NativeLayouts.lz* _Val1)
+    {
+		ReturnLzC(_Val1);
+		dlj((NativeLayouts.mc*)_This);
+		return _This;
+    }
+
+	internal unsafe static NativeLayouts.ma*
+		ValueInitComponents(NativeLayouts.ma* _This, NativeLayouts._Zero_then_variadic_args_t A_0)
+    {
+		ReturnLzB((NativeLayouts.lz*)_This);
+		dlj((NativeLayouts.mc*)_This);
+		return _This;
+    }
+
+	internal unsafe static NativeLayouts.ib*
+		ReturnIbArg(NativeLayouts.ib* _Val)
+    {
+		return _Val;
+    }
+
+	internal unsafe static void
+		ReleaseIpSource(NativeLayouts.ip* _Left, NativeLayouts.ip* _Right)
+    {
+		ReturnIpArg(_Right);
+    }
+
+	internal unsafe static void
+		NoOpComponentRange(GalmeDex.Catalog.GeometryComponent** _First, GalmeDex.Catalog.GeometryComponent** _Last, NativeLayouts.lz* _Al)
+    {
+    }
+
+	internal unsafe static void
+		ReleaseMb(NativeLayouts.mb* a)
+    {
+		if (*(long*)a != 0L) 
+			dkt((NativeLayouts.lu*)*(long*)a);
+    }
+
+	internal unsafe static void
+		ReserveLu(NativeLayouts.lu* a, ulong _Newcapacity)
+    {
+		if (_Newcapacity > dlo(a)) 
+			dlm();
+		dln(a, _Newcapacity);
+    }
+
+	internal unsafe static NativeLayouts.lz*
+		ReturnLzB(NativeLayouts.lz* a)
+    {
+		return a;
+    }
+
+	internal unsafe static ulong
+		MaxSizeLz(NativeLayouts.lz* A_0)
+    {
+		ulong result = 2305843009213693951uL;
+		return result;
+    }
+
+	internal unsafe static NativeLayouts.lz*
+		ReturnLzC(NativeLayouts.lz* _Arg)
+    {
+		return _Arg;
+    }
+
+	internal unsafe static GalmeDex.Catalog.GeometryComponent***
+		ReturnComponentsPtr(GalmeDex.Catalog.GeometryComponent*** _Arg)
+    {
+		return _Arg;
+    }
+
+	internal unsafe static GalmeDex.Catalog.GeometryComponent***
+		ReturnComponentsPtrAlt(GalmeDex.Catalog.GeometryComponent*** _Arg)
+    {
+		return _Arg;
+    }
+
+	internal unsafe static GalmeDex.Catalog.GeometryComponent**
+		DereferenceComponents(GalmeDex.Catalog.GeometryComponent*** _It)
+    {
+		return (GalmeDex.Catalog.GeometryComponent**)(*(long*)_It);
+    }
+
+	internal unsafe static GalmeDex.Catalog.GeometryComponent**
+		DereferenceComponentsSentinel(GalmeDex.Catalog.GeometryComponent*** _Se)
+    {
+		return (GalmeDex.Catalog.GeometryComponent**)(*(long*)_Se);
+    }
+
+	internal unsafe static GalmeDex.Catalog.GeometryComponent**
+		ResolveComponentPtr(GalmeDex.Catalog.GeometryComponent*** _Val)
+    {
+		return ReturnComponentPtr((GalmeDex.Catalog.GeometryComponent**)*(long*)_Val);
+    }
+
+	internal unsafe static GalmeDex.Catalog.GeometryComponent**
+		AllocateComponents(NativeLayouts.lz* _Al, ulong* _Count)
+	{
+		return AllocateComponentsRaw(_Al, (ulong)(*(long*)_Count));
+	}
+
+	internal unsafe static GalmeDex.Catalog.GeometryComponent**
+		AllocateComponentsRaw(NativeLayouts.lz* a, ulong _Count)
+    {
+		return (GalmeDex.Catalog.GeometryComponent**)cdn(civ(_Count));
+    }
+
+	internal unsafe static GalmeDex.Catalog.GeometryComponent***
+		ReturnComponentsPtrB(GalmeDex.Catalog.GeometryComponent*** _Arg)
+    {
+		return _Arg;
+    }
+
+	internal unsafe static GalmeDex.Catalog.GeometryComponent**
+		ReturnComponentPtr(GalmeDex.Catalog.GeometryComponent** _Val)
+    {
+		return _Val;
+    }
+
+	internal unsafe static GalmeDex.Catalog.GeometryComponent**
+		ReturnComponentPtrAlt(GalmeDex.Catalog.GeometryComponent** _Ptr)
+    {
+		return _Ptr;
+    }
+
+	internal unsafe static GalmeDex.Catalog.GeometryComponent**
+		ReturnComponentPtrB(GalmeDex.Catalog.GeometryComponent** _Arg)
+    {
+		return _Arg;
+    }
+
+	internal unsafe static void
+		ConstructComponentAt(NativeLayouts.lz* __unnamed000, GalmeDex.Catalog.GeometryComponent** _Ptr, GalmeDex.Catalog.GeometryComponent** a)
+    {
+		PlacementNewComponent(_Ptr, ReturnComponentPtrB(a));
+    }
+
+    internal unsafe static GalmeDex.Catalog.GeometryComponent**
+		PlacementNewComponent(GalmeDex.Catalog.GeometryComponent** _Location, GalmeDex.Catalog.GeometryComponent** a)
+    {
+		GalmeDex.Catalog.GeometryComponent** ptr = (GalmeDex.Catalog.GeometryComponent**)@new(8uL, (void*)_Location);
+		*(long*)ptr = *(long*)ReturnComponentPtrB(a);
+		return (GalmeDex.Catalog.GeometryComponent**)ptr;
+    }
+
+    internal unsafe static NativeLayouts.cg*
+		ReturnCgPtr(NativeLayouts.cg* _Val)
+    {
+		return _Val;
+    }
+
+	internal unsafe static void
+		NoOpSwapDs(NativeLayouts.ds* _Left, NativeLayouts.ds* _Right)
+    {
+    }
+
+	internal static double
+		GetDoubleMax()
+    {
+		double result = double.MaxValue;
+		return result;
+    }
+
+	internal static double
+		GetDoubleMin()
+    {
+		double result = -GetDoubleMax();
+		return result;
+    }
+
+	internal unsafe static void
+		DestroyHf(NativeLayouts.hf* a)
+    {
+		clz((NativeLayouts.hg*)a);
+    }
+
+	internal unsafe static void
+		DestroyHh(NativeLayouts.NativeBlock64B* a)
+    {
+		cma((NativeLayouts.hi*)a);
+    }
+
+	internal unsafe static void
+		ReleaseMp(mp* a)
+    {
+		if (*(long*)a != 0L) 
+			ReleaseReference((CNOI_BaseRefCount*)*(long*)a);
+    }
+
+    internal unsafe static GalmeDex.Catalog.GeometryComponent**
+		GetComponentsFromLu(NativeLayouts.lu* a)
+    {
+		return PassThroughComponentPointer((GalmeDex.Catalog.GeometryComponent**)*(long*)a);
+    }
+
+	internal unsafe static void
+		SetComponentsOnLu(NativeLayouts.lu* a, GalmeDex.Catalog.GeometryComponent** _Val)
+    {
+		dov(a, _Val);
+    }
+
+	internal unsafe static NativeLayouts.hn*
+		ConstructHnFromHo(NativeLayouts.hk* a, NativeLayouts.hn* b, NativeLayouts.ho* _Val)
+	{
+		dox(a, b, PassThroughHo(_Val));
+        return b;
+    }
+
+	internal unsafe static NativeLayouts.NativeBlock16A*
+		ConstructHrFromHs(NativeLayouts.hi* a, NativeLayouts.NativeBlock16A* b, NativeLayouts.hs* _Val)
+    {
+		doz(a, b, PassThroughHs(_Val));
+		return b;
+	}
+
+	internal unsafe static NativeLayouts.NativeBlock16B*
+		ConstructHvFromHl(NativeLayouts.hg* a, NativeLayouts.NativeBlock16B* b, NativeLayouts.hl* _Val)
+    {
+		dpb(a, b, PassThroughHl(_Val));
+		return b;
+    }
+
+	internal unsafe static void
+		AssignHzFromJe(NativeLayouts.NativeBlock24D* a, je* _Val)
+    {
+		dpc(a, _Val);
+    }
+
+	internal unsafe static void
+		ResetHz(NativeLayouts.NativeBlock24D* a)
+    {
+		doe(a);
+    }
+
+	internal unsafe static cy*
+		GetCyFromMn(NativeLayouts.mn* a)
+    {
+		return (cy*)*(long*)a;
+    }
+
+	internal unsafe static NativeLayouts.ih*
+		ReturnIhPtr(NativeLayouts.ih* a)
+    {
+		return a;
+    }
+
+	internal unsafe static NativeLayouts.ik*
+		ReturnIkPtr(NativeLayouts.ik* a)
+    {
+		return a;
+    }
+
+	internal unsafe static NativeLayouts.io*
+		ReturnIoPtr(NativeLayouts.io* a)
+    {
+		return a;
+    }
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal unsafe static bool
+		IsNullKy(ky* a)
+    {
+		long* num = (long*)a;
+		int result;
+		if (*num == 0)
+			result = 1;
+		else
+			result = 0;
+		return result != 0;
+    }
+
+    internal unsafe static float*
+		GetFloatFromHk(NativeLayouts.hk* a)
+    {
+		return IgToFloatPointer((NativeLayouts.ig*)a);
+    }
+}
