@@ -68,7 +68,7 @@ namespace BrideBex.Common.Terms
         public async Task<TermsInfo> GetCurrentTerms()
         {
             HttpClient httpClient = new HttpClient();
-            string json = await httpClient.GetStringAsync(MetadataUrl);
+            string json = await httpClient.GetStringAsync(Environment.GetEnvironmentVariable("TERMS_METADATA_URL") ?? MetadataUrl);
             TermsInfo terms = JsonConvert.DeserializeObject<TermsInfo>(json);
             if (terms == null)
             {

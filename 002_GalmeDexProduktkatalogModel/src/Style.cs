@@ -1,0 +1,9 @@
+namespace BrideBex.Common.Allplan.Styling
+{
+  /// <summary>
+  /// Style (color) for creating and repainting hatches.
+  /// </summary>
+  public class Style
+  {
+  }
+}
