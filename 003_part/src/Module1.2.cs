@@ -125,6 +125,12 @@ internal partial class Module1
 		return (NativeLayouts.ip*)_Arg;
     }
 
+	internal unsafe static NativeLayouts.ip*
+		IdentityIp(NativeLayouts.ip* _Arg)
+    {
+		return (NativeLayouts.ip*)_Arg;
+    }
+
 	internal unsafe static co*
 		ExchangeCoPointer(co** _Val, void** _New_val)
     {
@@ -264,6 +270,12 @@ internal partial class Module1
 	}
 
 	internal unsafe static void
+		ReplaceKtPointer(kt* a, CNOI_GeoBRep3D* other_pRep)
+    {
+		AssignGeometryRef((ky*)a, (CNOI_Geometry*)other_pRep);
+	}
+
+	internal unsafe static void
 		ReleaseLg(lg* a)
     {
 		if (*(long*)a != 0L) 
@@ -384,6 +396,12 @@ internal partial class Module1
 		ReturnCoForMove(co* _Arg)
     {
 		return (co*)_Arg;
+    }
+
+	internal unsafe static co*
+		MoveAssignCo(co* a, co* other)
+    {
+		return (co*)ConstructDbObjectRef((NativeLayouts.DbObjectRef*)a, (CNOI_DBObject*)*(long*)other);
     }
 
 	internal unsafe static co**
@@ -720,6 +738,12 @@ internal partial class Module1
     }
 
 	internal unsafe static void
+		ReplaceJePointer(je* a, CNOI_GeoLine3D* other_pRep)
+    {
+		AssignGeometryRef((ky*)a, (CNOI_Geometry*)other_pRep);
+	}
+
+	internal unsafe static void
 		ReleaseLw(lw* a)
     {
 		if (*(long*)a != 0L) 
@@ -937,6 +961,29 @@ internal partial class Module1
 		return eno(message, data);
     }
 
+	/// <summary>
+	/// The interactor's message handler: the start creates the view model and the interactor's
+	/// managed side and keeps them in GC handles; the close frees both.
+	/// </summary>
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal unsafe static bool
+		eno(eInteractorMessage message, GalmeDex.Catalog.ObjectInput* data)
+    {
+		switch (message)
+		{
+			case eInteractorMessage.Start:
+				AllocViewModelHandle(&data->ViewModel, new GalmeDex.Catalog.ViewModel());
+				AllocObjectInputHandle(&data->ObjectInputWrapper, new GalmeDex.Catalog.ObjectInputWrapper());
+				return true;
+			case eInteractorMessage.Close:
+				FreeObjectInputHandle(&data->ObjectInputWrapper);
+				FreeViewModelHandle(&data->ViewModel);
+				return true;
+			default:
+				return false;
+		}
+    }
+
 	internal unsafe static NativeLayouts.lz*
 		ReturnLzPtr(NativeLayouts.lz* _Arg)
     {
@@ -1084,6 +1131,12 @@ internal partial class Module1
     }
 
 	internal unsafe static GalmeDex.Catalog.GeometryComponent**
+		PassThroughComponentPointer(GalmeDex.Catalog.GeometryComponent** _Arg)
+    {
+		return (GalmeDex.Catalog.GeometryComponent**)_Arg;
+    }
+
+	internal unsafe static GalmeDex.Catalog.GeometryComponent**
 		ReturnComponentPtrAlt(GalmeDex.Catalog.GeometryComponent** _Ptr)
     {
 		return _Ptr;
@@ -1186,6 +1239,24 @@ internal partial class Module1
 		return b;
     }
 
+	internal unsafe static NativeLayouts.ho*
+		PassThroughHo(NativeLayouts.ho* _Arg)
+    {
+		return (NativeLayouts.ho*)_Arg;
+    }
+
+	internal unsafe static NativeLayouts.hs*
+		PassThroughHs(NativeLayouts.hs* _Arg)
+    {
+		return (NativeLayouts.hs*)_Arg;
+    }
+
+	internal unsafe static NativeLayouts.hl*
+		PassThroughHl(NativeLayouts.hl* _Arg)
+    {
+		return (NativeLayouts.hl*)_Arg;
+    }
+
 	internal unsafe static void
 		AssignHzFromJe(NativeLayouts.NativeBlock24D* a, je* _Val)
     {
@@ -1239,5 +1310,11 @@ internal partial class Module1
 		GetFloatFromHk(NativeLayouts.hk* a)
     {
 		return IgToFloatPointer((NativeLayouts.ig*)a);
+    }
+
+    internal unsafe static float*
+		IgToFloatPointer(NativeLayouts.ig* a)
+    {
+		return (float*)a;
     }
 }

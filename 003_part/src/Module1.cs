@@ -4,17 +4,17 @@ using System.Security;
 using NativeLayouts;
 
 internal partial class Module1 {
-    [DllImport("", CallingConvention = CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
+    [DllImport("hostref", CallingConvention = CallingConvention.Cdecl, EntryPoint = "AddReference", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe void AddReference(CNOI_BaseRefCount* refCounted);
 
-    [DllImport("", CallingConvention = CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
+    [DllImport("hostref", CallingConvention = CallingConvention.Cdecl, EntryPoint = "ReleaseReference", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe void ReleaseReference(CNOI_BaseRefCount* refCounted);
 
-    [DllImport("", CallingConvention = CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
+    [DllImport("libm.so.6", CallingConvention = CallingConvention.Cdecl, EntryPoint = "pow", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe double PowerOf(double _XURVa, double fps);

@@ -1,0 +1,605 @@
+// Stand-ins for the C++ runtime, boost and host functions that the native half of the plug-in's
+// module holds. They are not the real ones: they do the plain work on the layouts that Module1
+// reads (unmanaged memory, reference counts, string length and buffer, vector push and free) and
+// nothing more; the rest have empty bodies.
+// Layouts as the stand-ins read them: a vector is three pointers (first, last, end of capacity);
+// a string is a 16-byte buffer, its length at 16 and its capacity at 24, and lives outside the
+// buffer when its capacity does not fit there; a boost count keeps its use count at offset 8.
+using System;
+using System.Runtime.InteropServices;
+using NativeLayouts;
+
+internal partial class Module1
+{
+    internal static unsafe void* AllocateObject(ulong _Bytes)
+    {
+        return (void*)Marshal.AllocHGlobal((IntPtr)(long)_Bytes);
+    }
+
+    internal static unsafe void* cgx(ulong _Bytes)
+    {
+        return AllocateObject(_Bytes);
+    }
+
+    internal static unsafe void* cdn(ulong _Bytes)
+    {
+        return AllocateObject(_Bytes);
+    }
+
+    internal static ulong civ(ulong _Count)
+    {
+        if (_Count > ulong.MaxValue / 8)
+        {
+            bqm();
+        }
+        return _Count * 8;
+    }
+
+    internal static unsafe void can(void* _Ptr, ulong _Bytes)
+    {
+        Marshal.FreeHGlobal((IntPtr)_Ptr);
+    }
+
+    internal static unsafe void delete(void* _Ptr, ulong _Size)
+    {
+        can(_Ptr, _Size);
+    }
+
+    internal static void bwg(long _Ptr)
+    {
+        Marshal.FreeHGlobal((IntPtr)_Ptr);
+    }
+
+    internal static unsafe void* @new(ulong _Size, void* _Where)
+    {
+        return PlacementNew(_Size, _Where, default(__clr_placement_new_t));
+    }
+
+    /// <summary>
+    /// The length error of the C++ runtime.
+    /// </summary>
+    internal static void bqm()
+    {
+        throw new OverflowException("length too long");
+    }
+
+    internal static void dhj()
+    {
+        bqm();
+    }
+
+    internal static void dlm()
+    {
+        bqm();
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static bool clv()
+    {
+        return false;
+    }
+
+    internal static unsafe void bqa(exception* _This)
+    {
+    }
+
+    #region Reference counts
+
+    internal static unsafe void bry(boost.detail.sp_counted_base* _Count)
+    {
+        ++*(int*)((byte*)_Count + 8);
+    }
+
+    internal static unsafe void brz(boost.detail.sp_counted_base* _Count)
+    {
+        --*(int*)((byte*)_Count + 8);
+    }
+
+    internal static unsafe void btb(boost.ExceptionCn* _This, boost.ExceptionCn* _Other)
+    {
+        *(long*)_This = *(long*)_Other;
+        long count = ((long*)_This)[1] = ((long*)_Other)[1];
+        if (count != 0)
+        {
+            bry((boost.detail.sp_counted_base*)count);
+        }
+    }
+
+    internal static unsafe void bsg(boost.ExceptionCn* _This)
+    {
+        DestroySharedCount((boost.detail.shared_count*)((long*)_This + 1));
+    }
+
+    /// <summary>
+    /// An error info container keeps its count in its first eight bytes.
+    /// </summary>
+    internal static unsafe void bvu(boost.exception_detail.ErrorInfoRef* _This)
+    {
+        if (*(long*)_This != 0)
+        {
+            ++*(long*)*(long*)_This;
+        }
+    }
+
+    internal static unsafe void bvt(boost.exception_detail.ErrorInfoRef* _This)
+    {
+        if (*(long*)_This != 0)
+        {
+            --*(long*)*(long*)_This;
+        }
+    }
+
+    internal static unsafe void bvm(cq* _This, cy* _Ptr)
+    {
+        ResetPolyhedronRef((PolyhedronRef*)_This, (CNOI_GeoPolyhedron3D*)_Ptr);
+    }
+
+    #endregion
+
+    #region Strings
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static unsafe bool bug(CStringBase* _This)
+    {
+        return ((ulong*)_This)[3] > 15;
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static unsafe bool bxx(WStringBase* _This)
+    {
+        return ((ulong*)_This)[3] > 7;
+    }
+
+    internal static unsafe ulong bws(sbyte* _Ptr)
+    {
+        ulong length = 0;
+        while (_Ptr[length] != 0)
+        {
+            length++;
+        }
+        return length;
+    }
+
+    internal static unsafe ulong byj(char* _Ptr)
+    {
+        ulong length = 0;
+        while (_Ptr[length] != 0)
+        {
+            length++;
+        }
+        return length;
+    }
+
+    internal static ulong bzz(ulong _Length)
+    {
+        return _Length;
+    }
+
+    internal static unsafe void cbp(CStringBase* _This)
+    {
+        ResetText(_This, 15);
+    }
+
+    internal static unsafe void cbl(WStringBase* _This)
+    {
+        ResetText(_This, 7);
+    }
+
+    internal static unsafe StringCf* bur(StringCf* _This, sbyte* _Ptr, ulong _Count)
+    {
+        AssignText(_This, _Ptr, _Count, 1, 15);
+        return _This;
+    }
+
+    internal static unsafe cg* bxr(cg* _This, char* _Ptr, ulong _Count)
+    {
+        AssignText(_This, _Ptr, _Count, 2, 7);
+        return _This;
+    }
+
+    internal static unsafe ds* bvy(cg* _This)
+    {
+        return (ds*)_This;
+    }
+
+    internal static unsafe void bvz(cg* _This)
+    {
+        if (bxx((WStringBase*)_This))
+        {
+            can((void*)*(long*)_This, 0);
+        }
+        ResetText(_This, 7);
+    }
+
+    internal static unsafe void bwa(cg* _This, cg* _Right)
+    {
+        Buffer.MemoryCopy(_Right, _This, 32, 32);
+        ResetText(_Right, 7);
+    }
+
+    internal static unsafe void bzu(ds* _Al)
+    {
+    }
+
+    /// <summary>
+    /// Copies the text with its terminator into the buffer, or into a new block when it does not
+    /// fit there; a block held before is freed.
+    /// </summary>
+    private static unsafe void AssignText(void* _This, void* _Ptr, ulong _Count, ulong _CharSize, ulong _BufferCapacity)
+    {
+        ulong* text = (ulong*)_This;
+        void* old = text[3] > _BufferCapacity ? (void*)text[0] : null;
+        void* target = _This;
+        ulong capacity = _BufferCapacity;
+        if (_Count > _BufferCapacity)
+        {
+            target = AllocateObject((_Count + 1) * _CharSize);
+            capacity = _Count;
+        }
+        Buffer.MemoryCopy(_Ptr, target, (_Count + 1) * _CharSize, _Count * _CharSize);
+        ((byte*)target)[_Count * _CharSize] = 0;
+        ((byte*)target)[_Count * _CharSize + _CharSize - 1] = 0;
+        if (old != null)
+        {
+            can(old, 0);
+        }
+        if (target != _This)
+        {
+            text[0] = (ulong)target;
+        }
+        text[2] = _Count;
+        text[3] = capacity;
+    }
+
+    private static unsafe void ResetText(void* _This, ulong _BufferCapacity)
+    {
+        ulong* text = (ulong*)_This;
+        text[0] = text[1] = text[2] = 0;
+        text[3] = _BufferCapacity;
+    }
+
+    internal static unsafe char** cgs(char** _Arg)
+    {
+        return _Arg;
+    }
+
+    internal static unsafe void cgt(char** _Location, char** _Value)
+    {
+        *_Location = *_Value;
+    }
+
+    #endregion
+
+    #region Vectors
+
+    internal static unsafe void cba(ee* _This)
+    {
+        ConstructVector(_This);
+    }
+
+    internal static unsafe void cbc(ef* _This)
+    {
+        ConstructVector(_This);
+    }
+
+    internal static unsafe void cbf(eg* _This)
+    {
+        ConstructVector(_This);
+    }
+
+    internal static unsafe void cbh(eh* _This)
+    {
+        ConstructVector(_This);
+    }
+
+    internal static unsafe void dhe(lj* _This)
+    {
+        ConstructVector(_This);
+    }
+
+    internal static unsafe void ctl(jz* _This)
+    {
+        ConstructVector(_This);
+    }
+
+    internal static unsafe void ctl(jz* _This, long _First, long _Last, long _End)
+    {
+        SetVector(_This, _First, _Last, _End);
+    }
+
+    internal static unsafe void dlj(mc* _This)
+    {
+        ConstructVector(_This);
+    }
+
+    internal static unsafe void dlj(mc* _This, long _First, long _Last, long _End)
+    {
+        SetVector(_This, _First, _Last, _End);
+    }
+
+    /// <summary>
+    /// Pushes a copy of the inner vector.
+    /// </summary>
+    internal static unsafe void bza(NativeBlock24I* _This, NativeBlock24G* _Value)
+    {
+        long* value = (long*)_Value;
+        ulong bytes = (ulong)(value[1] - value[0]);
+        long* copy = (long*)PushBack(_This, _Value, 24);
+        copy[0] = (long)AllocateObject(bytes);
+        Buffer.MemoryCopy((void*)value[0], (void*)copy[0], bytes, bytes);
+        copy[1] = copy[2] = copy[0] + (long)bytes;
+    }
+
+    internal static unsafe void bzc(NativeBlock24H* _This, NativeWord4* _Value)
+    {
+        PushBack(_This, _Value, 4);
+    }
+
+    internal static unsafe void bzi(NativeBlock24G* _This, int* _Value)
+    {
+        PushBack(_This, _Value, 4);
+    }
+
+    /// <summary>
+    /// Pushes a copy of the handle, which holds its own reference.
+    /// </summary>
+    internal static unsafe void bzl(NativeBlock24F* _This, CyHandle* _Value)
+    {
+        PushBack(_This, _Value, 8);
+        if (*(long*)_Value != 0)
+        {
+            AddReference((CNOI_BaseRefCount*)*(long*)_Value);
+        }
+    }
+
+    internal static unsafe void bvk(NativeBlock24I* _This)
+    {
+        for (long* inner = (long*)((long*)_This)[0]; inner != (long*)((long*)_This)[1]; inner += 3)
+        {
+            cgv((NativeBlock24G*)inner);
+        }
+        FreeVector(_This);
+    }
+
+    internal static unsafe void bvl(NativeBlock24H* _This)
+    {
+        FreeVector(_This);
+    }
+
+    internal static unsafe void bvr(NativeBlock24G* _This)
+    {
+        FreeVector(_This);
+    }
+
+    internal static unsafe void bvs(NativeBlock24F* _This)
+    {
+        for (long* handle = (long*)((long*)_This)[0]; handle != (long*)((long*)_This)[1]; handle++)
+        {
+            cgw((CyHandle*)handle);
+        }
+        FreeVector(_This);
+    }
+
+    internal static unsafe void cgv(NativeBlock24G* _This)
+    {
+        FreeVector(_This);
+    }
+
+    internal static unsafe void cgw(CyHandle* _This)
+    {
+        DestroyCyHandle(_This);
+    }
+
+    internal static unsafe void cnv(ib* _This)
+    {
+        FreeVector(_This);
+    }
+
+    internal static unsafe void dgj(NativeBlock24C* _This)
+    {
+        FreeVector(_This);
+    }
+
+    internal static unsafe void dkt(lu* _This)
+    {
+        FreeVector(_This);
+    }
+
+    internal static unsafe void dkv(jz* _This, jz* _Right)
+    {
+        Buffer.MemoryCopy(_Right, _This, 24, 24);
+        ConstructVector(_Right);
+    }
+
+    internal static unsafe void dov(lu* _This, GalmeDex.Catalog.GeometryComponent** _Ptr)
+    {
+        *(long*)_This = (long)_Ptr;
+    }
+
+    internal static unsafe void dhk(NativeBlock24C* _This, ulong _Newcapacity)
+    {
+        Reallocate(_This, _Newcapacity * 8);
+    }
+
+    internal static unsafe void dln(lu* _This, ulong _Newcapacity)
+    {
+        Reallocate(_This, _Newcapacity * 8);
+    }
+
+    internal static unsafe ulong cfb(NativeBlock24I* _This)
+    {
+        return Capacity(_This) / 24;
+    }
+
+    internal static unsafe ulong cfd(NativeBlock24H* _This)
+    {
+        return Capacity(_This) / 4;
+    }
+
+    internal static unsafe ulong dhm(ib* _This)
+    {
+        return Capacity(_This) / 8;
+    }
+
+    internal static unsafe ulong cel(NativeBlock24I* _This)
+    {
+        return ulong.MaxValue / 24;
+    }
+
+    internal static unsafe ulong ceq(NativeBlock24H* _This)
+    {
+        return ulong.MaxValue / 4;
+    }
+
+    internal static unsafe ulong cuq(ib* _This)
+    {
+        return ulong.MaxValue / 8;
+    }
+
+    internal static unsafe ulong dhl(NativeBlock24C* _This)
+    {
+        return ulong.MaxValue / 8;
+    }
+
+    internal static unsafe ulong dlo(lu* _This)
+    {
+        return ulong.MaxValue / 8;
+    }
+
+    internal static unsafe ip* fjw(ib* _This)
+    {
+        return (ip*)_This;
+    }
+
+    private static unsafe void ConstructVector(void* _This)
+    {
+        SetVector(_This, 0, 0, 0);
+    }
+
+    private static unsafe void SetVector(void* _This, long _First, long _Last, long _End)
+    {
+        long* vector = (long*)_This;
+        vector[0] = _First;
+        vector[1] = _Last;
+        vector[2] = _End;
+    }
+
+    private static unsafe ulong Capacity(void* _This)
+    {
+        long* vector = (long*)_This;
+        return (ulong)(vector[2] - vector[0]);
+    }
+
+    /// <summary>
+    /// Grows by half when full and copies the element's bytes to the end; returns the new slot.
+    /// </summary>
+    private static unsafe void* PushBack(void* _This, void* _Value, ulong _Size)
+    {
+        long* vector = (long*)_This;
+        if (vector[1] == vector[2])
+        {
+            ulong count = Capacity(_This) / _Size;
+            Reallocate(_This, Math.Max(count + count / 2, count + 1) * _Size);
+        }
+        void* slot = (void*)vector[1];
+        Buffer.MemoryCopy(_Value, slot, _Size, _Size);
+        vector[1] += (long)_Size;
+        return slot;
+    }
+
+    private static unsafe void Reallocate(void* _This, ulong _Bytes)
+    {
+        long* vector = (long*)_This;
+        if (_Bytes <= Capacity(_This))
+        {
+            return;
+        }
+        long used = vector[1] - vector[0];
+        void* block = AllocateObject(_Bytes);
+        if (vector[0] != 0)
+        {
+            Buffer.MemoryCopy((void*)vector[0], block, (long)_Bytes, used);
+            can((void*)vector[0], Capacity(_This));
+        }
+        SetVector(_This, (long)block, (long)block + used, (long)block + (long)_Bytes);
+    }
+
+    private static unsafe void FreeVector(void* _This)
+    {
+        if (*(long*)_This != 0)
+        {
+            can((void*)*(long*)_This, Capacity(_This));
+        }
+        ConstructVector(_This);
+    }
+
+    #endregion
+
+    #region Handles and containers
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static unsafe bool ddi(co* _This, void* _Other)
+    {
+        return *(long*)_This == (long)_Other;
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static unsafe bool dgh(la* _This, void* _Other)
+    {
+        return *(long*)_This == (long)_Other;
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static unsafe bool dgk(lf* _This, void* _Other)
+    {
+        return *(long*)_This == (long)_Other;
+    }
+
+    internal static unsafe void emx(Allplan.IFW.Framework.BaseEnum* _This, Allplan.IFW.Framework.BaseEnum* _Other)
+    {
+        *(long*)_This = *(long*)_Other;
+    }
+
+    internal static unsafe void eoy(Allplan.IFW.Framework.BaseEnum* _This, Allplan.IFW.Framework.BaseEnum* _Other)
+    {
+        *(long*)_This = *(long*)_Other;
+    }
+
+    internal static unsafe void eox(Allplan.IFW.Framework.BaseEnum* _This)
+    {
+    }
+
+    internal static unsafe void cbs(ej* _Al, long _Count)
+    {
+    }
+
+    internal static unsafe void clz(hg* _This)
+    {
+    }
+
+    internal static unsafe void cma(hi* _This)
+    {
+    }
+
+    internal static unsafe void dox(hk* _This, hn* _Result, ho* _Val)
+    {
+    }
+
+    internal static unsafe void doz(hi* _This, NativeBlock16A* _Result, hs* _Val)
+    {
+    }
+
+    internal static unsafe void dpb(hg* _This, NativeBlock16B* _Result, hl* _Val)
+    {
+    }
+
+    internal static unsafe void dpc(NativeBlock24D* _This, je* _Val)
+    {
+    }
+
+    internal static unsafe void doe(NativeBlock24D* _This)
+    {
+    }
+
+    #endregion
+}
