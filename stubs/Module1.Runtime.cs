@@ -98,11 +98,7 @@ internal partial class Module1
     internal static unsafe void btb(boost.ExceptionCn* _This, boost.ExceptionCn* _Other)
     {
         *(long*)_This = *(long*)_Other;
-        long count = ((long*)_This)[1] = ((long*)_Other)[1];
-        if (count != 0)
-        {
-            bry((boost.detail.sp_counted_base*)count);
-        }
+        ConstructSharedCount((boost.detail.shared_count*)((long*)_This + 1), (boost.detail.shared_count*)((long*)_Other + 1));
     }
 
     internal static unsafe void bsg(boost.ExceptionCn* _This)

@@ -1,6 +1,7 @@
 using Microsoft.Win32;
 using System;
 using System.Linq;
+using System.Reflection;
 
 namespace BrideBex.Common.Settings
 {
@@ -10,6 +11,8 @@ namespace BrideBex.Common.Settings
     /// </summary>
     public sealed class RegistrySettings<T> : IDisposable where T : new()
     {
+        private static readonly PropertyInfo[] StringProperties = typeof(T).GetProperties().Where(p => p.PropertyType == typeof(string)).ToArray();
+
         private readonly RegistryKey key;
 
         public RegistrySettings(string[] pathParts)
@@ -23,7 +26,7 @@ namespace BrideBex.Common.Settings
         public T Load()
         {
             T settings = new T();
-            foreach (var property in typeof(T).GetProperties().Where(p => p.PropertyType == typeof(string)))
+            foreach (var property in StringProperties)
             {
                 if (key.GetValue(property.Name) is string value)
                 {
@@ -35,7 +38,7 @@ namespace BrideBex.Common.Settings
 
         public void Save(T settings)
         {
-            foreach (var property in typeof(T).GetProperties().Where(p => p.PropertyType == typeof(string)))
+            foreach (var property in StringProperties)
             {
                 key.SetValue(property.Name, (string)property.GetValue(settings) ?? string.Empty);
             }
