@@ -102,10 +102,10 @@ namespace GalmeDex.Produktkatalog.Client
 
         public async Task<InitialData> GetInitialData()
         {
-            // This token is never passed to GetAsync, so it does not limit this request.
+            // Cancelling after 2000 ms throws a cancellation exception.
             using var cts = new CancellationTokenSource(TimeSpan.FromMilliseconds(2000));
      
-            var response = await _httpClient.GetAsync($"{_baseUrl}/api/project/{_projectId}");
+            var response = await _httpClient.GetAsync($"{_baseUrl}/api/project/{_projectId}", cts.Token);
             response.EnsureSuccessStatusCode();
 
             var content = await response.Content.ReadAsStringAsync();
@@ -157,19 +157,16 @@ namespace GalmeDex.Produktkatalog.Client
 
         public async Task SaveFiles(string folderId, string savePath)
         {
+            // The folder is fetched before the delete. If the request fails, the old files stay.
+            var folderNode = await this.GetEntry(folderId);
+
             //Ensure previous versions don't matter any longer.
-            var path = Directory.GetParent(savePath).ToString();
-            // Deletes the parent of savePath with everything in it, not just savePath.
-            if (Directory.Exists(path))
+            if (Directory.Exists(savePath))
             {
-                Directory.Delete(path, true);
+                Directory.Delete(savePath, true);
             }
 
             Directory.CreateDirectory(savePath);
-
-            // The folder is fetched after the delete. If the request fails, the old files are
-            // already gone.
-            var folderNode = await this.GetEntry(folderId);
 
             var files = folderNode.Files;
 
