@@ -16,9 +16,9 @@ namespace Security.Tests
         [MemberData(nameof(Comparers))]
         public void NumbersSortByValueAndEqualNumbersByText(IComparer<object> comparer)
         {
-            var names = new[] { "Teil 10", "Teil 2", "B 1", "A 1" };
+            var names = new[] { "Teil 100000000000", "Teil 10", "Teil 99999999999", "Teil 2", "B 1", "A 1" };
 
-            Assert.Equal(new[] { "A 1", "B 1", "Teil 2", "Teil 10" }, names.OrderBy(n => (object)n, comparer));
+            Assert.Equal(new[] { "A 1", "B 1", "Teil 2", "Teil 10", "Teil 99999999999", "Teil 100000000000" }, names.OrderBy(n => (object)n, comparer));
         }
     }
 }

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Numerics;
 using System.Text.RegularExpressions;
 
 namespace GalmeDex.Produktkatalog.Client
@@ -45,9 +46,8 @@ namespace GalmeDex.Produktkatalog.Client
                 }
                 else
                 {
-                    // int.Parse throws OverflowException for digit runs longer than int range,
-                    // e.g. "99999999999".
-                    return int.Parse(matchesX[i].Groups[0].Value).CompareTo(int.Parse(matchesY[i].Groups[0].Value));
+                    // BigInteger takes digit runs of any length, e.g. "99999999999".
+                    return BigInteger.Parse(matchesX[i].Groups[0].Value).CompareTo(BigInteger.Parse(matchesY[i].Groups[0].Value));
                 }
             }
 

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Numerics;
 using System.Text.RegularExpressions;
 
 namespace GalmeDex.Produktkatalog.Data
@@ -27,9 +28,9 @@ namespace GalmeDex.Produktkatalog.Data
                     if (nm[i].Success && xm[i].Success)
                     {
                         if (nm[i].Groups[0].Value == xm[i].Groups[0].Value) continue;
-                        // Numbers are compared by value, not as text. A run of digits too large
-                        // for int makes int.Parse throw.
-                        return int.Parse(nm[i].Groups[0].Value).CompareTo(int.Parse(xm[i].Groups[0].Value));
+                        // Numbers are compared by value, not as text, however many digits they
+                        // have.
+                        return BigInteger.Parse(nm[i].Groups[0].Value).CompareTo(BigInteger.Parse(xm[i].Groups[0].Value));
                     }
                 }
             }
