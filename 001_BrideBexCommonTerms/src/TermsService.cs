@@ -67,7 +67,7 @@ namespace BrideBex.Common.Terms
         /// <returns>The current terms version and URL, or null if unavailable.</returns>
         public async Task<TermsInfo> GetCurrentTerms()
         {
-            HttpClient httpClient = new HttpClient();
+            using HttpClient httpClient = new HttpClient();
             string json = await httpClient.GetStringAsync(Environment.GetEnvironmentVariable("TERMS_METADATA_URL") ?? MetadataUrl);
             TermsInfo terms = JsonConvert.DeserializeObject<TermsInfo>(json);
             if (terms == null)
