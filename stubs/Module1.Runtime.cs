@@ -16,7 +16,7 @@ internal partial class Module1
         return (void*)Marshal.AllocHGlobal((IntPtr)(long)_Bytes);
     }
 
-    internal static unsafe void* cgx(ulong _Bytes)
+    internal static unsafe void* AllocateLargeAligned(ulong _Bytes)
     {
         return AllocateObject(_Bytes);
     }
@@ -30,19 +30,19 @@ internal partial class Module1
     {
         if (_Count > ulong.MaxValue / 8)
         {
-            bqm();
+            ThrowLengthError();
         }
         return _Count * 8;
     }
 
-    internal static unsafe void can(void* _Ptr, ulong _Bytes)
+    internal static unsafe void DeallocateBytes(void* _Ptr, ulong _Bytes)
     {
         Marshal.FreeHGlobal((IntPtr)_Ptr);
     }
 
     internal static unsafe void delete(void* _Ptr, ulong _Size)
     {
-        can(_Ptr, _Size);
+        DeallocateBytes(_Ptr, _Size);
     }
 
     internal static void bwg(long _Ptr)
@@ -58,50 +58,50 @@ internal partial class Module1
     /// <summary>
     /// The length error of the C++ runtime.
     /// </summary>
-    internal static void bqm()
+    internal static void ThrowLengthError()
     {
         throw new OverflowException("length too long");
     }
 
-    internal static void dhj()
+    internal static void ThrowNativeBlock24CLengthError()
     {
-        bqm();
+        ThrowLengthError();
     }
 
     internal static void dlm()
     {
-        bqm();
+        ThrowLengthError();
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool clv()
+    internal static bool IsConstantEvaluated()
     {
         return false;
     }
 
-    internal static unsafe void bqa(exception* _This)
+    internal static unsafe void DestroyException(exception* _This)
     {
     }
 
     #region Reference counts
 
-    internal static unsafe void bry(boost.detail.sp_counted_base* _Count)
+    internal static unsafe void AddSharedReference(boost.detail.sp_counted_base* _Count)
     {
         ++*(int*)((byte*)_Count + 8);
     }
 
-    internal static unsafe void brz(boost.detail.sp_counted_base* _Count)
+    internal static unsafe void ReleaseSharedReference(boost.detail.sp_counted_base* _Count)
     {
         --*(int*)((byte*)_Count + 8);
     }
 
-    internal static unsafe void btb(boost.ExceptionCn* _This, boost.ExceptionCn* _Other)
+    internal static unsafe void CopyExceptionCn(boost.ExceptionCn* _This, boost.ExceptionCn* _Other)
     {
         *(long*)_This = *(long*)_Other;
         ConstructSharedCount((boost.detail.shared_count*)((long*)_This + 1), (boost.detail.shared_count*)((long*)_Other + 1));
     }
 
-    internal static unsafe void bsg(boost.ExceptionCn* _This)
+    internal static unsafe void DestroyExceptionCn(boost.ExceptionCn* _This)
     {
         DestroySharedCount((boost.detail.shared_count*)((long*)_This + 1));
     }
@@ -109,7 +109,7 @@ internal partial class Module1
     /// <summary>
     /// An error info container keeps its count in its first eight bytes.
     /// </summary>
-    internal static unsafe void bvu(boost.exception_detail.ErrorInfoRef* _This)
+    internal static unsafe void AddErrorInfoReference(boost.exception_detail.ErrorInfoRef* _This)
     {
         if (*(long*)_This != 0)
         {
@@ -117,7 +117,7 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe void bvt(boost.exception_detail.ErrorInfoRef* _This)
+    internal static unsafe void ReleaseErrorInfo(boost.exception_detail.ErrorInfoRef* _This)
     {
         if (*(long*)_This != 0)
         {
@@ -135,18 +135,18 @@ internal partial class Module1
     #region Strings
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool bug(CStringBase* _This)
+    internal static unsafe bool IsCStringBaseLarge(CStringBase* _This)
     {
         return ((ulong*)_This)[3] > 15;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool bxx(WStringBase* _This)
+    internal static unsafe bool IsWStringBaseLarge(WStringBase* _This)
     {
         return ((ulong*)_This)[3] > 7;
     }
 
-    internal static unsafe ulong bws(sbyte* _Ptr)
+    internal static unsafe ulong NarrowLength(sbyte* _Ptr)
     {
         ulong length = 0;
         while (_Ptr[length] != 0)
@@ -156,7 +156,7 @@ internal partial class Module1
         return length;
     }
 
-    internal static unsafe ulong byj(char* _Ptr)
+    internal static unsafe ulong WideLength(char* _Ptr)
     {
         ulong length = 0;
         while (_Ptr[length] != 0)
@@ -166,28 +166,28 @@ internal partial class Module1
         return length;
     }
 
-    internal static ulong bzz(ulong _Length)
+    internal static ulong ConvertWideLength(ulong _Length)
     {
         return _Length;
     }
 
-    internal static unsafe void cbp(CStringBase* _This)
+    internal static unsafe void ConstructCStringBase(CStringBase* _This)
     {
         ResetText(_This, 15);
     }
 
-    internal static unsafe void cbl(WStringBase* _This)
+    internal static unsafe void ConstructWStringBase(WStringBase* _This)
     {
         ResetText(_This, 7);
     }
 
-    internal static unsafe StringCf* bur(StringCf* _This, sbyte* _Ptr, ulong _Count)
+    internal static unsafe StringCf* AssignStringCfCount(StringCf* _This, sbyte* _Ptr, ulong _Count)
     {
         AssignText(_This, _Ptr, _Count, 1, 15);
         return _This;
     }
 
-    internal static unsafe cg* bxr(cg* _This, char* _Ptr, ulong _Count)
+    internal static unsafe cg* AssignWideText(cg* _This, char* _Ptr, ulong _Count)
     {
         AssignText(_This, _Ptr, _Count, 2, 7);
         return _This;
@@ -200,9 +200,9 @@ internal partial class Module1
 
     internal static unsafe void bvz(cg* _This)
     {
-        if (bxx((WStringBase*)_This))
+        if (IsWStringBaseLarge((WStringBase*)_This))
         {
-            can((void*)*(long*)_This, 0);
+            DeallocateBytes((void*)*(long*)_This, 0);
         }
         ResetText(_This, 7);
     }
@@ -237,7 +237,7 @@ internal partial class Module1
         ((byte*)target)[_Count * _CharSize + _CharSize - 1] = 0;
         if (old != null)
         {
-            can(old, 0);
+            DeallocateBytes(old, 0);
         }
         if (target != _This)
         {
@@ -254,12 +254,12 @@ internal partial class Module1
         text[3] = _BufferCapacity;
     }
 
-    internal static unsafe char** cgs(char** _Arg)
+    internal static unsafe char** ForwardWidePtrCopy(char** _Arg)
     {
         return _Arg;
     }
 
-    internal static unsafe void cgt(char** _Location, char** _Value)
+    internal static unsafe void PlaceWidePtrCopy(char** _Location, char** _Value)
     {
         *_Location = *_Value;
     }
@@ -268,22 +268,22 @@ internal partial class Module1
 
     #region Vectors
 
-    internal static unsafe void cba(ee* _This)
+    internal static unsafe void ConstructBlock24IValue(ee* _This)
     {
         ConstructVector(_This);
     }
 
-    internal static unsafe void cbc(ef* _This)
+    internal static unsafe void ConstructBlock24HValue(ef* _This)
     {
         ConstructVector(_This);
     }
 
-    internal static unsafe void cbf(eg* _This)
+    internal static unsafe void ConstructBlock24GValue(eg* _This)
     {
         ConstructVector(_This);
     }
 
-    internal static unsafe void cbh(eh* _This)
+    internal static unsafe void ConstructBlock24FValue(eh* _This)
     {
         ConstructVector(_This);
     }
@@ -316,7 +316,7 @@ internal partial class Module1
     /// <summary>
     /// Pushes a copy of the inner vector.
     /// </summary>
-    internal static unsafe void bza(NativeBlock24I* _This, NativeBlock24G* _Value)
+    internal static unsafe void EmplaceBackNativeBlock24I(NativeBlock24I* _This, NativeBlock24G* _Value)
     {
         long* value = (long*)_Value;
         ulong bytes = (ulong)(value[1] - value[0]);
@@ -326,12 +326,12 @@ internal partial class Module1
         copy[1] = copy[2] = copy[0] + (long)bytes;
     }
 
-    internal static unsafe void bzc(NativeBlock24H* _This, NativeWord4* _Value)
+    internal static unsafe void EmplaceBackNativeBlock24H(NativeBlock24H* _This, NativeWord4* _Value)
     {
         PushBack(_This, _Value, 4);
     }
 
-    internal static unsafe void bzi(NativeBlock24G* _This, int* _Value)
+    internal static unsafe void EmplaceBackNativeBlock24G(NativeBlock24G* _This, int* _Value)
     {
         PushBack(_This, _Value, 4);
     }
@@ -339,7 +339,7 @@ internal partial class Module1
     /// <summary>
     /// Pushes a copy of the handle, which holds its own reference.
     /// </summary>
-    internal static unsafe void bzl(NativeBlock24F* _This, CyHandle* _Value)
+    internal static unsafe void EmplaceBackNativeBlock24F(NativeBlock24F* _This, CyHandle* _Value)
     {
         PushBack(_This, _Value, 8);
         if (*(long*)_Value != 0)
@@ -348,7 +348,7 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe void bvk(NativeBlock24I* _This)
+    internal static unsafe void FreeNativeBlock24I(NativeBlock24I* _This)
     {
         for (long* inner = (long*)((long*)_This)[0]; inner != (long*)((long*)_This)[1]; inner += 3)
         {
@@ -357,17 +357,17 @@ internal partial class Module1
         FreeVector(_This);
     }
 
-    internal static unsafe void bvl(NativeBlock24H* _This)
+    internal static unsafe void FreeNativeBlock24H(NativeBlock24H* _This)
     {
         FreeVector(_This);
     }
 
-    internal static unsafe void bvr(NativeBlock24G* _This)
+    internal static unsafe void FreeNativeBlock24G(NativeBlock24G* _This)
     {
         FreeVector(_This);
     }
 
-    internal static unsafe void bvs(NativeBlock24F* _This)
+    internal static unsafe void FreeNativeBlock24F(NativeBlock24F* _This)
     {
         for (long* handle = (long*)((long*)_This)[0]; handle != (long*)((long*)_This)[1]; handle++)
         {
@@ -391,7 +391,7 @@ internal partial class Module1
         FreeVector(_This);
     }
 
-    internal static unsafe void dgj(NativeBlock24C* _This)
+    internal static unsafe void FreeNativeBlock24C(NativeBlock24C* _This)
     {
         FreeVector(_This);
     }
@@ -412,7 +412,7 @@ internal partial class Module1
         *(long*)_This = (long)_Ptr;
     }
 
-    internal static unsafe void dhk(NativeBlock24C* _This, ulong _Newcapacity)
+    internal static unsafe void ReallocateNativeBlock24C(NativeBlock24C* _This, ulong _Newcapacity)
     {
         Reallocate(_This, _Newcapacity * 8);
     }
@@ -422,12 +422,12 @@ internal partial class Module1
         Reallocate(_This, _Newcapacity * 8);
     }
 
-    internal static unsafe ulong cfb(NativeBlock24I* _This)
+    internal static unsafe ulong Block24ICapacity(NativeBlock24I* _This)
     {
         return Capacity(_This) / 24;
     }
 
-    internal static unsafe ulong cfd(NativeBlock24H* _This)
+    internal static unsafe ulong Block24HCapacity(NativeBlock24H* _This)
     {
         return Capacity(_This) / 4;
     }
@@ -437,12 +437,12 @@ internal partial class Module1
         return Capacity(_This) / 8;
     }
 
-    internal static unsafe ulong cel(NativeBlock24I* _This)
+    internal static unsafe ulong Block24IMaxSize(NativeBlock24I* _This)
     {
         return ulong.MaxValue / 24;
     }
 
-    internal static unsafe ulong ceq(NativeBlock24H* _This)
+    internal static unsafe ulong Block24HMaxSize(NativeBlock24H* _This)
     {
         return ulong.MaxValue / 4;
     }
@@ -452,7 +452,7 @@ internal partial class Module1
         return ulong.MaxValue / 8;
     }
 
-    internal static unsafe ulong dhl(NativeBlock24C* _This)
+    internal static unsafe ulong MaxSizeNativeBlock24C(NativeBlock24C* _This)
     {
         return ulong.MaxValue / 8;
     }
@@ -515,7 +515,7 @@ internal partial class Module1
         if (vector[0] != 0)
         {
             Buffer.MemoryCopy((void*)vector[0], block, (long)_Bytes, used);
-            can((void*)vector[0], Capacity(_This));
+            DeallocateBytes((void*)vector[0], Capacity(_This));
         }
         SetVector(_This, (long)block, (long)block + used, (long)block + (long)_Bytes);
     }
@@ -524,7 +524,7 @@ internal partial class Module1
     {
         if (*(long*)_This != 0)
         {
-            can((void*)*(long*)_This, Capacity(_This));
+            DeallocateBytes((void*)*(long*)_This, Capacity(_This));
         }
         ConstructVector(_This);
     }
@@ -534,34 +534,34 @@ internal partial class Module1
     #region Handles and containers
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool ddi(co* _This, void* _Other)
+    internal static unsafe bool EqualCo(co* _This, void* _Other)
     {
         return *(long*)_This == (long)_Other;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool dgh(la* _This, void* _Other)
+    internal static unsafe bool EqualLa(la* _This, void* _Other)
     {
         return *(long*)_This == (long)_Other;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool dgk(lf* _This, void* _Other)
+    internal static unsafe bool EqualLf(lf* _This, void* _Other)
     {
         return *(long*)_This == (long)_Other;
     }
 
-    internal static unsafe void emx(Allplan.IFW.Framework.BaseEnum* _This, Allplan.IFW.Framework.BaseEnum* _Other)
+    internal static unsafe void CopyBaseEnum(Allplan.IFW.Framework.BaseEnum* _This, Allplan.IFW.Framework.BaseEnum* _Other)
     {
         *(long*)_This = *(long*)_Other;
     }
 
-    internal static unsafe void eoy(Allplan.IFW.Framework.BaseEnum* _This, Allplan.IFW.Framework.BaseEnum* _Other)
+    internal static unsafe void AssignBaseEnum(Allplan.IFW.Framework.BaseEnum* _This, Allplan.IFW.Framework.BaseEnum* _Other)
     {
         *(long*)_This = *(long*)_Other;
     }
 
-    internal static unsafe void eox(Allplan.IFW.Framework.BaseEnum* _This)
+    internal static unsafe void DestroyBaseEnum(Allplan.IFW.Framework.BaseEnum* _This)
     {
     }
 

@@ -191,7 +191,7 @@ internal partial class Module1
 		NotEqualLa(la* a, void* op)
     {
 		int result;
-		if (!dgh(a, op))
+		if (!EqualLa(a, op))
 			result = 1;
 		else
 			result = 0;
@@ -231,7 +231,7 @@ internal partial class Module1
 	internal unsafe static void
 		ClearLd(NativeLayouts.NativeBlock24C* a)
     {
-		dgj(a);
+		FreeNativeBlock24C(a);
     }
 
 	internal unsafe static NativeLayouts.le*
@@ -245,7 +245,7 @@ internal partial class Module1
 		NotEqualLf(lf* a, void* op)
     {
 		int result;
-		if (!dgk(a, op))
+		if (!EqualLf(a, op))
 			result = 1;
 		else
 			result = 0;
@@ -377,7 +377,7 @@ internal partial class Module1
 		DeallocateKsArray(NativeLayouts.le* a, ks* _Ptr, ulong _Count)
     {
 		ulong num = _Count * 8uL;
-		can((void*)_Ptr, num);
+		DeallocateBytes((void*)_Ptr, num);
     }
 
 	internal unsafe static NativeLayouts.le*
@@ -434,15 +434,15 @@ internal partial class Module1
 		ReleaseLi(NativeLayouts.li* a)
     {
 		if (*(long*)a != 0L) 
-			dgj((NativeLayouts.NativeBlock24C*)*(long*)a);
+			FreeNativeBlock24C((NativeLayouts.NativeBlock24C*)*(long*)a);
     }
 
 	internal unsafe static void
 		ReserveLd(NativeLayouts.NativeBlock24C* a, ulong _Newcapacity)
     {
-		if (_Newcapacity > dhl(a)) 
-			dhj();
-		dhk(a, _Newcapacity);
+		if (_Newcapacity > MaxSizeNativeBlock24C(a)) 
+			ThrowNativeBlock24CLengthError();
+		ReallocateNativeBlock24C(a, _Newcapacity);
 	}
 
 	internal unsafe static void
@@ -664,7 +664,7 @@ internal partial class Module1
 	internal unsafe static void
 		RaiseLogicError(NativeLayouts.logic_error* a)
     {
-		bqa((NativeLayouts.exception*)a);
+		DestroyException((NativeLayouts.exception*)a);
     }
 
 	internal unsafe static void
@@ -676,13 +676,13 @@ internal partial class Module1
 	internal unsafe static void
 		ReleaseInputMode(Allplan.IFW.Input.BaseInputModeDefines.eInputMode* a)
     {
-		eox((Allplan.IFW.Framework.BaseEnum*)a);
+		DestroyBaseEnum((Allplan.IFW.Framework.BaseEnum*)a);
     }
 
 	internal unsafe static Allplan.IFW.Input.BaseInputModeDefines.eInputMode*
 		AssignInputMode(Allplan.IFW.Input.BaseInputModeDefines.eInputMode* a, Allplan.IFW.Input.BaseInputModeDefines.eInputMode* A_1)
     {
-		eoy((Allplan.IFW.Framework.BaseEnum*)a, (Allplan.IFW.Framework.BaseEnum*)A_1);
+		AssignBaseEnum((Allplan.IFW.Framework.BaseEnum*)a, (Allplan.IFW.Framework.BaseEnum*)A_1);
 		return a;
 	}
 
@@ -690,14 +690,14 @@ internal partial class Module1
 	internal unsafe static Allplan.IFW.Input.BaseInputModeDefines.eInputMode*
 		CopyInputMode(Allplan.IFW.Input.BaseInputModeDefines.eInputMode* a, Allplan.IFW.Input.BaseInputModeDefines.eInputMode* A_1)
     {
-		emx((Allplan.IFW.Framework.BaseEnum*)a, (Allplan.IFW.Framework.BaseEnum*)A_1);
+		CopyBaseEnum((Allplan.IFW.Framework.BaseEnum*)a, (Allplan.IFW.Framework.BaseEnum*)A_1);
 		return a;
 	}
 
 	internal unsafe static Allplan.IFW.Input.BaseInputModeDefines.eInputMode*
 		CopyInputModeAlt(Allplan.IFW.Input.BaseInputModeDefines.eInputMode* a, Allplan.IFW.Input.BaseInputModeDefines.eInputMode* A_1)
     {
-		emx((Allplan.IFW.Framework.BaseEnum*)a, (Allplan.IFW.Framework.BaseEnum*)A_1);
+		CopyBaseEnum((Allplan.IFW.Framework.BaseEnum*)a, (Allplan.IFW.Framework.BaseEnum*)A_1);
 		return a;
 	}
 
@@ -855,7 +855,7 @@ internal partial class Module1
 		NotEqualCo(co* a, void* op)
     {
 		int result;
-		if (!ddi(a, op))
+		if (!EqualCo(a, op))
 			result = 1;
 		else
 			result = 0;
@@ -885,7 +885,7 @@ internal partial class Module1
 	internal unsafe static NativeLayouts.cg*
 		AssignFromCString(NativeLayouts.cg* a, char* _Ptr)
     {
-		return bxr(a, _Ptr);
+		return AssignWideText(a, _Ptr);
     }
 
 	[return: MarshalAs(UnmanagedType.U1)]
@@ -930,9 +930,9 @@ internal partial class Module1
     }
 
 	internal unsafe static NativeLayouts.cg*
-		bxr(NativeLayouts.cg* a, char* _Ptr)
+		AssignWideText(NativeLayouts.cg* a, char* _Ptr)
     {
-		return bxr(a, _Ptr, bzz(byj(_Ptr)));
+		return AssignWideText(a, _Ptr, ConvertWideLength(WideLength(_Ptr)));
     }
 
 	internal unsafe static NativeLayouts.lz*
@@ -951,7 +951,7 @@ internal partial class Module1
 		DeallocateComponents(NativeLayouts.lz* a, GalmeDex.Catalog.GeometryComponent** _Ptr, ulong _Count)
     {
 		ulong num = _Count * 8uL;
-		can((void*)_Ptr, num);
+		DeallocateBytes((void*)_Ptr, num);
     }
 
 	[return: MarshalAs(UnmanagedType.U1)]

@@ -21,16 +21,16 @@ internal partial class Module1 {
 
     internal static unsafe void DestroyBadException(bad_exception* badException)
     {
-        bqa((exception*)badException);
+        DestroyException((exception*)badException);
     }
 
     internal static unsafe void DestroyBadAlloc(bad_alloc* badAlloc)
     {
-        bqa((exception*)badAlloc);
+        DestroyException((exception*)badAlloc);
     }
 
     /// <summary>
-    /// Destroys through the bad_alloc path, which ends at bqa like the other exception types here.
+    /// Destroys through the bad_alloc path, which ends at DestroyException like the other exception types here.
     /// </summary>
     internal static unsafe void DestroyBadArrayNewLength(bad_array_new_length* badLength)
     {
@@ -74,12 +74,12 @@ internal partial class Module1 {
 
     internal static unsafe void DestroyRuntimeError(runtime_error* runtimeError)
     {
-        bqa((exception*)runtimeError);
+        DestroyException((exception*)runtimeError);
     }
 
     internal static unsafe void DestroyBadCast(bad_cast* badCast)
     {
-        bqa((exception*)badCast);
+        DestroyException((exception*)badCast);
     }
 
     /// <summary>
@@ -168,19 +168,19 @@ internal partial class Module1 {
     }
 
     /// <summary>
-    /// Only a non-null counter reaches brz; a default-constructed count is zero and is skipped.
+    /// Only a non-null counter reaches ReleaseSharedReference; a default-constructed count is zero and is skipped.
     /// </summary>
     internal static unsafe void DestroySharedCount(boost.detail.shared_count* shared_count)
     {
         long ptr = *(long*)shared_count;
         if (ptr != 0)
         {
-            brz((boost.detail.sp_counted_base*)ptr);
+            ReleaseSharedReference((boost.detail.sp_counted_base*)ptr);
         }
     }
 
     /// <summary>
-    /// Copies the counter pointer and then calls bry on it, so each copy owns one share; a null
+    /// Copies the counter pointer and then calls AddSharedReference on it, so each copy owns one share; a null
     /// source gives a null copy and no call.
     /// </summary>
     internal static unsafe boost.detail.shared_count* ConstructSharedCount(boost.detail.shared_count* target, boost.detail.shared_count* source)
@@ -190,13 +190,13 @@ internal partial class Module1 {
         *(long*)target = ptr;
         if (ptr != 0)
         {
-            bry((boost.detail.sp_counted_base*)ptr);
+            AddSharedReference((boost.detail.sp_counted_base*)ptr);
         }
         return target;
     }
 
     /// <summary>
-    /// Exchanges the two counter pointers without calling bry or brz, so the shares move and no
+    /// Exchanges the two counter pointers without calling AddSharedReference or ReleaseSharedReference, so the shares move and no
     /// count changes.
     /// </summary>
     internal static unsafe void SwapSharedCount(boost.detail.shared_count* shared_count1, boost.detail.shared_count* shared_count)
@@ -212,39 +212,39 @@ internal partial class Module1 {
 
     internal static unsafe boost.exception_ptr* ConstructExceptionPtr(boost.exception_ptr* exception_ptr, boost.ExceptionCn* _ptr)
     {
-        btb((boost.ExceptionCn*)exception_ptr, _ptr);
+        CopyExceptionCn((boost.ExceptionCn*)exception_ptr, _ptr);
         return exception_ptr;
     }
 
     internal static unsafe void DestroyExceptionPtr(boost.exception_ptr* exception_ptr)
     {
-        bsg((boost.ExceptionCn*)exception_ptr);
+        DestroyExceptionCn((boost.ExceptionCn*)exception_ptr);
     }
 
     internal static unsafe boost.exception_ptr* ConstructExceptionPtr(boost.exception_ptr* exception_ptr, boost.exception_ptr* objPtr)
     {
-        btb((boost.ExceptionCn*)exception_ptr, (boost.ExceptionCn*)objPtr);
+        CopyExceptionCn((boost.ExceptionCn*)exception_ptr, (boost.ExceptionCn*)objPtr);
         return exception_ptr;
     }
 
     internal static unsafe void PushBackNativeBlock24I(NativeBlock24I* cr, NativeBlock24G* value)
     {
-        bza(cr, value);
+        EmplaceBackNativeBlock24I(cr, value);
     }
 
     internal static unsafe void DestroyNativeBlock24I(NativeBlock24I* cr)
     {
-        bvk(cr);
+        FreeNativeBlock24I(cr);
     }
 
     internal static unsafe void PushBackNativeBlock24H(NativeBlock24H* ct, NativeWord4* value)
     {
-        bzc(ct, value);
+        EmplaceBackNativeBlock24H(ct, value);
     }
 
     internal static unsafe void DestroyNativeBlock24H(NativeBlock24H* ct)
     {
-        bvl(ct);
+        FreeNativeBlock24H(ct);
     }
 
     /// <summary>
@@ -272,22 +272,22 @@ internal partial class Module1 {
 
     internal static unsafe void PushBackNativeBlock24G(NativeBlock24G* cs, int* value)
     {
-        bzi(cs, value);
+        EmplaceBackNativeBlock24G(cs, value);
     }
 
     internal static unsafe void DestroyNativeBlock24G(NativeBlock24G* cs)
     {
-        bvr(cs);
+        FreeNativeBlock24G(cs);
     }
 
     internal static unsafe void PushBackNativeBlock24F(NativeBlock24F* cx, CyHandle* value)
     {
-        bzl(cx, ForwardCyHandle(value));
+        EmplaceBackNativeBlock24F(cx, ForwardCyHandle(value));
     }
 
     internal static unsafe void DestroyNativeBlock24F(NativeBlock24F* cx)
     {
-        bvs(cx);
+        FreeNativeBlock24F(cx);
     }
 
     /// <summary>
@@ -309,14 +309,14 @@ internal partial class Module1 {
     }
 
     /// <summary>
-    /// bvt runs while the old pointer is still in place and bvu runs after the new one is stored;
+    /// ReleaseErrorInfo runs while the old pointer is still in place and AddErrorInfoReference runs after the new one is stored;
     /// moving the store or swapping these calls would apply each call to the wrong container.
     /// </summary>
     internal static unsafe void ResetErrorInfoRef(boost.exception_detail.ErrorInfoRef* p, boost.exception_detail.error_info_container* _Pnode)
     {
-        bvt(p);
+        ReleaseErrorInfo(p);
         *(long*)p = (long)_Pnode;
-        bvu(p);
+        AddErrorInfoReference(p);
     }
 
     internal static unsafe boost.exception_detail.ErrorInfoRef* AssignErrorInfoRef(boost.exception_detail.ErrorInfoRef* cm, boost.exception_detail.ErrorInfoRef* cm1)
@@ -327,19 +327,19 @@ internal partial class Module1 {
     }
 
     /// <summary>
-    /// Copies the container pointer and then calls bvu on the copy; bvt does not run because p held
+    /// Copies the container pointer and then calls AddErrorInfoReference on the copy; ReleaseErrorInfo does not run because p held
     /// nothing before.
     /// </summary>
     internal static unsafe boost.exception_detail.ErrorInfoRef* ConstructErrorInfoRef(boost.exception_detail.ErrorInfoRef* p, boost.exception_detail.ErrorInfoRef* other)
     {
         *(long*)p = *(long*)other;
-        bvu(p);
+        AddErrorInfoReference(p);
         return p;
     }
 
     internal static unsafe void DestroyErrorInfoRef(boost.exception_detail.ErrorInfoRef* p)
     {
-        bvt(p);
+        ReleaseErrorInfo(p);
     }
 
     /// <summary>
@@ -380,13 +380,13 @@ internal partial class Module1 {
     }
 
     /// <summary>
-    /// When bug(dj) is true the first eight bytes of dj hold a pointer to the text; otherwise the
+    /// When IsCStringBaseLarge(dj) is true the first eight bytes of dj hold a pointer to the text; otherwise the
     /// characters are stored inside dj, starting at its address.
     /// </summary>
     internal static unsafe sbyte* CStringBasePtr(CStringBase* dj)
     {
         sbyte* sbytePtr1 = (sbyte*)dj;
-        if (bug(dj))
+        if (IsCStringBaseLarge(dj))
         {
             sbytePtr1 = UnfancyNarrow((sbyte*)(*(long*)dj));
         }
@@ -437,11 +437,11 @@ internal partial class Module1 {
     }
 
     /// <summary>
-    /// The length comes from bws(_Ptr), and ConvertLength returns it unchanged.
+    /// The length comes from NarrowLength(_Ptr), and ConvertLength returns it unchanged.
     /// </summary>
     internal static unsafe StringCf* AssignStringCf(StringCf* cf, sbyte* _Ptr)
     {
-        StringCf* cfPtr = bur(cf, _Ptr, ConvertLength(bws(_Ptr)));
+        StringCf* cfPtr = AssignStringCfCount(cf, _Ptr, ConvertLength(NarrowLength(_Ptr)));
         return cfPtr;
     }
 
@@ -531,14 +531,14 @@ internal partial class Module1 {
     }
 
     /// <summary>
-    /// Same rule as CStringBasePtr: when bxx(dn) is true the first eight bytes point to the text,
+    /// Same rule as CStringBasePtr: when IsWStringBaseLarge(dn) is true the first eight bytes point to the text,
     /// otherwise the text starts at dn.
     /// </summary>
     internal static unsafe char* WStringBasePtr(WStringBase* dn)
     {
         char* _Ptr;
         char* cPtr = (char*)dn;
-        if (bxx(dn))
+        if (IsWStringBaseLarge(dn))
         {
             cPtr = UnfancyWide((char*)(*(long*)dn));
         }
@@ -553,7 +553,7 @@ internal partial class Module1 {
     {
         char* _Ptr;
         char* cPtr = (char*)dn;
-        if (bxx(dn))
+        if (IsWStringBaseLarge(dn))
         {
             cPtr = UnfancyWide((char*)(*(long*)dn));
         }
@@ -566,7 +566,7 @@ internal partial class Module1 {
     /// </summary>
     internal static unsafe void DeallocateWide(WStringAlloc* ds, char* _Ptr, ulong _Count)
     {
-        can(_Ptr, _Count * 2);
+        DeallocateBytes(_Ptr, _Count * 2);
     }
 
     /// <summary>
@@ -610,7 +610,7 @@ internal partial class Module1 {
     {
         sbyte* sbytePtr;
         sbyte* sbytePtr1 = (sbyte*)dj;
-        if (bug(dj))
+        if (IsCStringBaseLarge(dj))
         {
             sbytePtr1 = UnfancyNarrow((sbyte*)(*(long*)dj));
         }
@@ -620,7 +620,7 @@ internal partial class Module1 {
 
     internal static unsafe void DeallocateNarrow(CStringAlloc* dq, sbyte* _Ptr, ulong _Count)
     {
-        can(_Ptr, _Count);
+        DeallocateBytes(_Ptr, _Count);
     }
 
     internal static int CharEof()
@@ -755,7 +755,7 @@ internal partial class Module1 {
     /// </summary>
     internal static unsafe void DeallocateBlock24G(dt* dt, NativeBlock24G* _Ptr, ulong _Count)
     {
-        can(_Ptr, 24 * _Count);
+        DeallocateBytes(_Ptr, 24 * _Count);
     }
 
     internal static unsafe du* Block24HAllocator(NativeBlock24H* ct)
@@ -769,7 +769,7 @@ internal partial class Module1 {
     /// </summary>
     internal static unsafe void DeallocateWord4(du* du, NativeWord4* _Ptr, ulong _Count)
     {
-        can(_Ptr, 8 * _Count);
+        DeallocateBytes(_Ptr, 8 * _Count);
     }
 
     /// <summary>
@@ -811,7 +811,7 @@ internal partial class Module1 {
     /// </summary>
     internal static unsafe void DeallocateInts(dv* dv, int* _Ptr, ulong _Count)
     {
-        can(_Ptr, 4 * _Count);
+        DeallocateBytes(_Ptr, 4 * _Count);
     }
 
     internal static unsafe dw* Block24FAllocator(NativeBlock24F* cx)
@@ -825,7 +825,7 @@ internal partial class Module1 {
     /// </summary>
     internal static unsafe void DeallocateCyHandles(dw* dw, CyHandle* _Ptr, ulong _Count)
     {
-        can(_Ptr, 8 * _Count);
+        DeallocateBytes(_Ptr, 8 * _Count);
     }
 
     /// <summary>
@@ -930,7 +930,7 @@ internal partial class Module1 {
 
     internal static unsafe void AssignNarrowChar(sbyte* _Left, sbyte* _Right)
     {
-        if (clv())
+        if (IsConstantEvaluated())
         {
             AssignNarrowCharConstexpr(_Left, _Right);
         }
@@ -942,7 +942,7 @@ internal partial class Module1 {
 
     internal static unsafe void AssignWideChar(char* _Left, char* _Right)
     {
-        if (clv())
+        if (IsConstantEvaluated())
         {
             AssignWideCharConstexpr(_Left, _Right);
         }
@@ -1008,19 +1008,19 @@ internal partial class Module1 {
     }
 
     /// <summary>
-    /// The allocator part is set up first, then cba builds the rest at the same address.
+    /// The allocator part is set up first, then ConstructBlock24IValue builds the rest at the same address.
     /// </summary>
     internal static unsafe dx* ConstructBlock24IPair(dx* dx, _Zero_then_variadic_args_t _Zero_then_variadic_args_t)
     {
         ConstructDt((dt*)dx);
-        cba((ee*)dx);
+        ConstructBlock24IValue((ee*)dx);
         return dx;
     }
 
     internal static unsafe dy* ConstructBlock24HPair(dy* dy, _Zero_then_variadic_args_t _Zero_then_variadic_args_t)
     {
         ConstructDu((du*)dy);
-        cbc((ef*)dy);
+        ConstructBlock24HValue((ef*)dy);
         return dy;
     }
 
@@ -1064,7 +1064,7 @@ internal partial class Module1 {
     internal static unsafe dz* ConstructBlock24GPair(dz* dz, _Zero_then_variadic_args_t _Zero_then_variadic_args_t)
     {
         ConstructDv((dv*)dz);
-        cbf((eg*)dz);
+        ConstructBlock24GValue((eg*)dz);
         return dz;
     }
 
@@ -1077,7 +1077,7 @@ internal partial class Module1 {
     internal static unsafe ea* ConstructBlock24FPair(ea* ea, _Zero_then_variadic_args_t _Zero_then_variadic_args_t)
     {
         ConstructDw((dw*)ea);
-        cbh((eh*)ea);
+        ConstructBlock24FValue((eh*)ea);
         return ea;
     }
 
@@ -1136,20 +1136,20 @@ internal partial class Module1 {
     }
 
     /// <summary>
-    /// The allocator argument is passed through but not stored; only cbl initialises the string
+    /// The allocator argument is passed through but not stored; only ConstructWStringBase initialises the string
     /// part.
     /// </summary>
     internal static unsafe dm* ConstructWidePairWithAlloc(dm* dm, _One_then_variadic_args_t _One_then_variadic_args_t, WStringAlloc* _Val1)
     {
         ForwardWStringAllocArg(_Val1);
-        cbl((WStringBase*)dm);
+        ConstructWStringBase((WStringBase*)dm);
         return dm;
     }
 
     internal static unsafe dm* ConstructWidePair(dm* dm, _Zero_then_variadic_args_t _Zero_then_variadic_args_t)
     {
         ConstructWStringAlloc((WStringAlloc*)dm);
-        cbl((WStringBase*)dm);
+        ConstructWStringBase((WStringBase*)dm);
         return dm;
     }
 
@@ -1174,14 +1174,14 @@ internal partial class Module1 {
     internal static unsafe dp* ConstructNarrowPairWithAlloc(dp* dp, _One_then_variadic_args_t _One_then_variadic_args_t, CStringAlloc* _Val1)
     {
         ForwardCStringAllocArg(_Val1);
-        cbp((CStringBase*)dp);
+        ConstructCStringBase((CStringBase*)dp);
         return dp;
     }
 
     internal static unsafe dp* ConstructNarrowPair(dp* dp, _Zero_then_variadic_args_t _Zero_then_variadic_args_t)
     {
         ConstructCStringAlloc((CStringAlloc*)dp);
-        cbp((CStringBase*)dp);
+        ConstructCStringBase((CStringBase*)dp);
         return dp;
     }
 
@@ -1213,11 +1213,11 @@ internal partial class Module1 {
 
     /// <summary>
     /// Both branches write the eight-byte pointer read from value into the slot; only the route
-    /// taken depends on clv().
+    /// taken depends on IsConstantEvaluated().
     /// </summary>
     internal static unsafe void ConstructWidePtrSlot(char** _Obj, char** value)
     {
-        if (clv())
+        if (IsConstantEvaluated())
         {
             char** chrPtr = ForwardWidePtr(value);
             PlaceWidePtr(AddressOfWidePtr(_Obj), chrPtr);
@@ -1231,7 +1231,7 @@ internal partial class Module1 {
 
     internal static unsafe void ConstructNarrowPtrSlot(sbyte** _Obj, sbyte** value)
     {
-        if (clv())
+        if (IsConstantEvaluated())
         {
             sbyte** sbytePtr = ForwardNarrowPtr(value);
             PlaceNarrowPtr(AddressOfNarrowPtr(_Obj), sbytePtr);
@@ -1246,7 +1246,7 @@ internal partial class Module1 {
     internal static unsafe dm* ConstructWidePairMoveAlloc(dm* dm, _One_then_variadic_args_t _One_then_variadic_args_t, WStringAlloc* _Val1)
     {
         ForwardWStringAllocMove(_Val1);
-        cbl((WStringBase*)dm);
+        ConstructWStringBase((WStringBase*)dm);
         return dm;
     }
 
@@ -1256,7 +1256,7 @@ internal partial class Module1 {
 
     internal static unsafe void ConstructNarrowPtrSlotMove(sbyte** _Obj, sbyte** value)
     {
-        if (clv())
+        if (IsConstantEvaluated())
         {
             sbyte** sbytePtr = ForwardNarrowPtrMove(value);
             PlaceNarrowPtrMove(AddressOfNarrowPtr(_Obj), sbytePtr);
@@ -1271,7 +1271,7 @@ internal partial class Module1 {
     internal static unsafe dp* ConstructNarrowPairMoveAlloc(dp* dp, _One_then_variadic_args_t _One_then_variadic_args_t, CStringAlloc* _Val1)
     {
         ForwardCStringAllocMove(_Val1);
-        cbp((CStringBase*)dp);
+        ConstructCStringBase((CStringBase*)dp);
         return dp;
     }
 
@@ -1406,15 +1406,15 @@ internal partial class Module1 {
 
     internal static unsafe void ConstructWidePtrSlotCopy(char** _Obj, char** value)
     {
-        if (clv())
+        if (IsConstantEvaluated())
         {
-            char** chrPtr = cgs(value);
-            cgt(AddressOfWidePtr(_Obj), chrPtr);
+            char** chrPtr = ForwardWidePtrCopy(value);
+            PlaceWidePtrCopy(AddressOfWidePtr(_Obj), chrPtr);
         }
         else
         {
             long* slot = (long*)PlacementNew(8, (void*)AddressOfWidePtr(_Obj), default(__clr_placement_new_t));
-            *slot = *(long*)cgs(value);
+            *slot = *(long*)ForwardWidePtrCopy(value);
         }
     }
 
@@ -1539,8 +1539,8 @@ internal partial class Module1 {
     }
 
     /// <summary>
-    /// Zero bytes gives null without allocating. When clv() is false, requests of 4096 bytes or
-    /// more go to cgx and smaller ones to AllocateBytes; when clv() is true every request goes to
+    /// Zero bytes gives null without allocating. When IsConstantEvaluated() is false, requests of 4096 bytes or
+    /// more go to AllocateLargeAligned and smaller ones to AllocateBytes; when IsConstantEvaluated() is true every request goes to
     /// AllocateBytes.
     /// </summary>
     internal static unsafe void* AllocateAligned(ulong _Bytes)
@@ -1550,13 +1550,13 @@ internal partial class Module1 {
         {
             ptr = null;
         }
-        else if (clv())
+        else if (IsConstantEvaluated())
         {
             ptr = AllocateBytes(_Bytes);
         }
         else if (_Bytes >= 4096)
         {
-            ptr = cgx(_Bytes);
+            ptr = AllocateLargeAligned(_Bytes);
         }
         else
         {
@@ -1566,7 +1566,7 @@ internal partial class Module1 {
     }
 
     /// <summary>
-    /// Counts above 2^63 - 1 reach bqm before the doubling, because doubling them would wrap past
+    /// Counts above 2^63 - 1 reach ThrowLengthError before the doubling, because doubling them would wrap past
     /// ulong's range; 2^63 × 2 wraps to 0. This bound equals WideMaxSize.
     /// </summary>
     internal static ulong WideByteCount(ulong _Count)
@@ -1574,7 +1574,7 @@ internal partial class Module1 {
         ulong num;
         if (_Count > 9223372036854775807)
         {
-            bqm();
+            ThrowLengthError();
         }
         num = _Count * 2;
         return num;
@@ -1604,7 +1604,7 @@ internal partial class Module1 {
     }
 
     /// <summary>
-    /// With c from cfb and limit m from cel: if c + c/2 fits within m, the result is the larger of
+    /// With c from Block24ICapacity and limit m from Block24IMaxSize: if c + c/2 fits within m, the result is the larger of
     /// c + c/2 and _Newsize, otherwise m. The test is written as a subtraction so the sum is only
     /// formed once it is known to fit. Example: c = 10 with _Newsize 11 gives 15; with _Newsize 20
     /// gives 20.
@@ -1612,8 +1612,8 @@ internal partial class Module1 {
     internal static unsafe ulong CalculateBlock24IGrowth(NativeBlock24I* cr, ulong _Newsize)
     {
         ulong num;
-        ulong num1 = cfb(cr);
-        ulong num2 = cel(cr);
+        ulong num1 = Block24ICapacity(cr);
+        ulong num2 = Block24IMaxSize(cr);
         if (num1 <= num2 - num1 / 2)
         {
             ulong num3 = num1 + num1 / 2;
@@ -1638,13 +1638,13 @@ internal partial class Module1 {
     }
 
     /// <summary>
-    /// Same growth rule as CalculateBlock24IGrowth, using cfd and ceq; the two must stay in step.
+    /// Same growth rule as CalculateBlock24IGrowth, using Block24HCapacity and Block24HMaxSize; the two must stay in step.
     /// </summary>
     internal static unsafe ulong CalculateBlock24HGrowth(NativeBlock24H* ct, ulong _Newsize)
     {
         ulong num;
-        ulong num1 = cfd(ct);
-        ulong num2 = ceq(ct);
+        ulong num1 = Block24HCapacity(ct);
+        ulong num2 = Block24HMaxSize(ct);
         if (num1 <= num2 - num1 / 2)
         {
             ulong num3 = num1 + num1 / 2;
