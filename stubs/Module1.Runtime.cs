@@ -540,7 +540,7 @@ internal partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool EqualLa(la* _This, void* _Other)
+    internal static unsafe bool EqualFreeAttributeRef(FreeAttributeRef* _This, void* _Other)
     {
         return *(long*)_This == (long)_Other;
     }
@@ -589,7 +589,7 @@ internal partial class Module1
     {
     }
 
-    internal static unsafe void dpc(NativeBlock24D* _This, je* _Val)
+    internal static unsafe void dpc(NativeBlock24D* _This, GeoLine3DRef* _Val)
     {
     }
 

@@ -20,7 +20,7 @@ internal partial class Module1
     }
 
     internal unsafe static void
-		AssignPresentationStyle(ku* a, CNOI_PresentationStyle* other_pRep)
+		AssignPresentationStyle(PresentationStyleRef* a, CNOI_PresentationStyle* other_pRep)
     {
 		if (other_pRep != null) 
 			AddReference((CNOI_BaseRefCount*)other_pRep);
@@ -75,32 +75,32 @@ internal partial class Module1
 		return result;
 	}
 
-	internal unsafe static ky*
-		InitKyFromKt(ky* a, kt* other)
+	internal unsafe static GeometryRef*
+		InitGeometryRefFromGeoBRep3DRef(GeometryRef* a, GeoBRep3DRef* other)
     {
 		*(long*)a = 0L;
 		AssignGeometryRef(a, (CNOI_Geometry*)(*(long*)other));
 		return a;
     }
 
-	internal unsafe static ky*
-		InitKyFromCq(ky* a, cq* other)
+	internal unsafe static GeometryRef*
+		InitGeometryRefFromCq(GeometryRef* a, cq* other)
     {
 		*(long*)a = 0L;
 		AssignGeometryRef(a, (CNOI_Geometry*)(*(long*)other));
 		return a;
     }
 
-	internal unsafe static kt*
-		InitKtFromKy(kt* a, ky* other)
+	internal unsafe static GeoBRep3DRef*
+		InitGeoBRep3DRefFromGeometryRef(GeoBRep3DRef* a, GeometryRef* other)
     {
 		*(long*)a = 0L;
-		ReplaceKtPointer(a, (CNOI_GeoBRep3D*)(*(long*)other));
+		ReplaceGeoBRep3DPointer(a, (CNOI_GeoBRep3D*)(*(long*)other));
 		return a;
     }
 
 	internal unsafe static cq*
-		InitCqFromKy(cq* a, ky* other)
+		InitCqFromGeometryRef(cq* a, GeometryRef* other)
     {
 		*(long*)a = 0L;
 		bvm(a, (cy*)(*(long*)other));
@@ -171,8 +171,8 @@ internal partial class Module1
     }
 
 	[SpecialName]
-	internal unsafe static ks*
-		AssignKsRef(ks* a, ks* other)
+	internal unsafe static FreeAttributeSetRef*
+		CopyFreeAttributeSetRef(FreeAttributeSetRef* a, FreeAttributeSetRef* other)
     {
 		*(long*)a = 0L;
 		AssignFreeAttributeSet(a, (CNOI_FreeAttributeSet*)(*(long*)other));
@@ -180,7 +180,7 @@ internal partial class Module1
     }
 
 	internal unsafe static void
-		ReleaseKs(ks* a)
+		ReleaseFreeAttributeSetRef(FreeAttributeSetRef* a)
     {
 		if (*(long*)a != 0L) 
 			ReleaseReference((CNOI_BaseRefCount*)*(long*)a);
@@ -188,10 +188,10 @@ internal partial class Module1
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal unsafe static bool
-		NotEqualLa(la* a, void* op)
+		NotEqualFreeAttributeRef(FreeAttributeRef* a, void* op)
     {
 		int result;
-		if (!EqualLa(a, op))
+		if (!EqualFreeAttributeRef(a, op))
 			result = 1;
 		else
 			result = 0;
@@ -199,8 +199,8 @@ internal partial class Module1
     }
 
 	[SpecialName]
-	internal unsafe static la*
-		AssignLaRef(la* a, la* other)
+	internal unsafe static FreeAttributeRef*
+		CopyFreeAttributeRef(FreeAttributeRef* a, FreeAttributeRef* other)
     {
 		*(long*)a = 0L;
 		AssignFreeAttribute(a, (CNOI_FreeAttribute*)(*(long*)other));
@@ -208,7 +208,7 @@ internal partial class Module1
     }
 
 	internal unsafe static void
-		ReleaseLa(la* a)
+		ReleaseFreeAttributeRef(FreeAttributeRef* a)
     {
 		if (*(long*)a != 0L) 
 			ReleaseReference((CNOI_BaseRefCount*)*(long*)a);
@@ -229,7 +229,7 @@ internal partial class Module1
     }
 
 	internal unsafe static void
-		ClearLd(NativeLayouts.NativeBlock24C* a)
+		ClearNativeBlock24C(NativeLayouts.NativeBlock24C* a)
     {
 		FreeNativeBlock24C(a);
     }
@@ -260,7 +260,7 @@ internal partial class Module1
     }
 
 	internal unsafe static void
-		AssignGeometryRef(ky* a, CNOI_Geometry* other_pRep)
+		AssignGeometryRef(GeometryRef* a, CNOI_Geometry* other_pRep)
     {
 		if (other_pRep != null)
 			AddReference((CNOI_BaseRefCount*)other_pRep);
@@ -270,9 +270,9 @@ internal partial class Module1
 	}
 
 	internal unsafe static void
-		ReplaceKtPointer(kt* a, CNOI_GeoBRep3D* other_pRep)
+		ReplaceGeoBRep3DPointer(GeoBRep3DRef* a, CNOI_GeoBRep3D* other_pRep)
     {
-		AssignGeometryRef((ky*)a, (CNOI_Geometry*)other_pRep);
+		AssignGeometryRef((GeometryRef*)a, (CNOI_Geometry*)other_pRep);
 	}
 
 	internal unsafe static void
@@ -288,14 +288,14 @@ internal partial class Module1
 		return _Arg;
     }
 
-	internal unsafe static ks*
-		LoadKsFromKr(NativeLayouts.kr* a)
+	internal unsafe static FreeAttributeSetRef*
+		LoadFreeAttributeSetRefFromKr(NativeLayouts.kr* a)
     {
-		return (ks*)*(long*)a;
+		return (FreeAttributeSetRef*)*(long*)a;
     }
 
 	internal unsafe static void
-		AssignFreeAttributeSet(ks* a, CNOI_FreeAttributeSet* other_pRep)
+		AssignFreeAttributeSet(FreeAttributeSetRef* a, CNOI_FreeAttributeSet* other_pRep)
     {
 		if (other_pRep != null)
 			AddReference((CNOI_BaseRefCount*)other_pRep);
@@ -306,7 +306,7 @@ internal partial class Module1
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal unsafe static bool
-		IsNullKs(ks* a)
+		IsNullFreeAttributeSetRef(FreeAttributeSetRef* a)
     {
 		long* num = (long*)a;
 		int result;
@@ -318,7 +318,7 @@ internal partial class Module1
     }
 
 	internal unsafe static void
-		AssignFreeAttribute(la* a, CNOI_FreeAttribute* other_pRep)
+		AssignFreeAttribute(FreeAttributeRef* a, CNOI_FreeAttribute* other_pRep)
     {
 		if (other_pRep != null)
 			AddReference((CNOI_BaseRefCount*)other_pRep);
@@ -367,14 +367,14 @@ internal partial class Module1
     }
 
 	internal unsafe static NativeLayouts.le*
-		GetLeFromLd(NativeLayouts.NativeBlock24C* a)
+		GetLeFromNativeBlock24C(NativeLayouts.NativeBlock24C* a)
     {
 		NativeLayouts.le* arg = CastLhToLe((NativeLayouts.lh*)a);
 		return arg;
     }
 
 	internal unsafe static void
-		DeallocateKsArray(NativeLayouts.le* a, ks* _Ptr, ulong _Count)
+		DeallocateFreeAttributeSetRefs(NativeLayouts.le* a, FreeAttributeSetRef* _Ptr, ulong _Count)
     {
 		ulong num = _Count * 8uL;
 		DeallocateBytes((void*)_Ptr, num);
@@ -438,7 +438,7 @@ internal partial class Module1
     }
 
 	internal unsafe static void
-		ReserveLd(NativeLayouts.NativeBlock24C* a, ulong _Newcapacity)
+		ReserveNativeBlock24C(NativeLayouts.NativeBlock24C* a, ulong _Newcapacity)
     {
 		if (_Newcapacity > MaxSizeNativeBlock24C(a)) 
 			ThrowNativeBlock24CLengthError();
@@ -477,7 +477,7 @@ internal partial class Module1
 	}
 
 	internal unsafe static NativeLayouts.le*
-		GetLeBaseFromLd(NativeLayouts.NativeBlock24C* a)
+		GetLeBaseFromNativeBlock24C(NativeLayouts.NativeBlock24C* a)
     {
 		NativeLayouts.le* arg = CastLhToLeAlt((NativeLayouts.lh*)a);
 		return arg;
@@ -528,47 +528,47 @@ internal partial class Module1
 		return _Arg;
     }
 
-	internal unsafe static ks**
-		ReturnKsPtrArg(ks** _Arg)
+	internal unsafe static FreeAttributeSetRef**
+		ReturnFreeAttributeSetRefPtrArg(FreeAttributeSetRef** _Arg)
     {
 		return _Arg;
     }
 
-	internal unsafe static ks*
-		DereferenceKs(ks** _It)
+	internal unsafe static FreeAttributeSetRef*
+		DereferenceFreeAttributeSetRef(FreeAttributeSetRef** _It)
     {
-		return (ks*)*(long*)_It;
+		return (FreeAttributeSetRef*)*(long*)_It;
     }
 
-	internal unsafe static ks*
-		DereferenceKsSentinel(ks** _Se)
+	internal unsafe static FreeAttributeSetRef*
+		DereferenceFreeAttributeSetRefSentinel(FreeAttributeSetRef** _Se)
     {
-		return (ks*)*(long*)_Se;
+		return (FreeAttributeSetRef*)*(long*)_Se;
     }
 
-	internal unsafe static ks*
-		ReturnKsArg(ks* _Ptr)
+	internal unsafe static FreeAttributeSetRef*
+		ReturnFreeAttributeSetRefArg(FreeAttributeSetRef* _Ptr)
     {
 		return _Ptr;
     }
 
 	internal unsafe static void
-		DestroyKsAt(NativeLayouts.le* __unnamed000, ks* _Ptr)
+		DestroyFreeAttributeSetRefAt(NativeLayouts.le* __unnamed000, FreeAttributeSetRef* _Ptr)
     {
-		DestroyKs(_Ptr);
+		DestroyFreeAttributeSetRef(_Ptr);
     }
 
-	internal unsafe static ks*
-		AllocateKs(NativeLayouts.le* _Al, ulong* _Count)
+	internal unsafe static FreeAttributeSetRef*
+		AllocateFreeAttributeSetRefs(NativeLayouts.le* _Al, ulong* _Count)
     {
-		ks* result = AllocateKsRaw(_Al, (ulong)(*(long*)_Count));
+		FreeAttributeSetRef* result = AllocateFreeAttributeSetRefsRaw(_Al, (ulong)(*(long*)_Count));
 		return result;
 	}
 
-	internal unsafe static ks*
-		AllocateKsRaw(NativeLayouts.le* a, ulong _Count)
+	internal unsafe static FreeAttributeSetRef*
+		AllocateFreeAttributeSetRefsRaw(NativeLayouts.le* a, ulong _Count)
 	{
-		return (ks*)cdn(civ(_Count));
+		return (FreeAttributeSetRef*)cdn(civ(_Count));
     }
 
 	internal unsafe static co*
@@ -583,22 +583,22 @@ internal partial class Module1
 		return MoveAssignCo((co*)@new(8uL, (void*)_Location), ReturnCoForMove(a));
     }
 
-	internal unsafe static ks**
-		ReturnKsPtrArgB(ks** _Arg)
+	internal unsafe static FreeAttributeSetRef**
+		ReturnFreeAttributeSetRefPtrArgB(FreeAttributeSetRef** _Arg)
     {
 		return _Arg;
     }
 
 	internal unsafe static void
-		DestroyKs(ks* _Location)
+		DestroyFreeAttributeSetRef(FreeAttributeSetRef* _Location)
     {
-		ReleaseKsStorage(_Location, 0u);
+		ReleaseFreeAttributeSetRefStorage(_Location, 0u);
     }
 
 	internal unsafe static void*
-		ReleaseKsStorage(ks* a, uint A_1)
+		ReleaseFreeAttributeSetRefStorage(FreeAttributeSetRef* a, uint A_1)
     {
-		ReleaseKs(a);
+		ReleaseFreeAttributeSetRef(a);
 		if ((A_1 & 1u) != 0u)
         {
 			delete((void*)a, 8uL);
@@ -606,22 +606,22 @@ internal partial class Module1
 		return (void*)a;
 	}
 
-	internal unsafe static ks*
-		ReturnKsArgB(ks* _Arg)
+	internal unsafe static FreeAttributeSetRef*
+		ReturnFreeAttributeSetRefArgB(FreeAttributeSetRef* _Arg)
     {
 		return _Arg;
     }
 
 	internal unsafe static void
-		ConstructKsAt(NativeLayouts.le* __unnamed000, ks* _Ptr, ks* a)
+		ConstructFreeAttributeSetRefAt(NativeLayouts.le* __unnamed000, FreeAttributeSetRef* _Ptr, FreeAttributeSetRef* a)
     {
-		ConstructKsInPlace(_Ptr, ReturnKsArgB(a));
+		ConstructFreeAttributeSetRefInPlace(_Ptr, ReturnFreeAttributeSetRefArgB(a));
     }
 
-	internal unsafe static ks*
-		ConstructKsInPlace(ks* _Location, ks* a)
+	internal unsafe static FreeAttributeSetRef*
+		ConstructFreeAttributeSetRefInPlace(FreeAttributeSetRef* _Location, FreeAttributeSetRef* a)
     {
-		return AssignKsRef((ks*)@new(8uL, (void*)_Location), ReturnKsArgB(a));
+		return CopyFreeAttributeSetRef((FreeAttributeSetRef*)@new(8uL, (void*)_Location), ReturnFreeAttributeSetRefArgB(a));
     }
 
 	internal unsafe static void
@@ -636,7 +636,7 @@ internal partial class Module1
 	}
 
 	internal unsafe static CNOI_FreeAttribute*
-		GetFreeAttribute(la* a)
+		GetFreeAttribute(FreeAttributeRef* a)
 	{
 		return (CNOI_FreeAttribute*)*(long*)a;
 	}
@@ -662,15 +662,15 @@ internal partial class Module1
     }
 
 	internal unsafe static void
-		RaiseLogicError(NativeLayouts.logic_error* a)
+		DestroyLogicError(NativeLayouts.logic_error* a)
     {
 		DestroyException((NativeLayouts.exception*)a);
     }
 
 	internal unsafe static void
-		RaiseDomainError(NativeLayouts.domain_error* a)
+		DestroyDomainError(NativeLayouts.domain_error* a)
     {
-		RaiseLogicError((NativeLayouts.logic_error*)a);
+		DestroyLogicError((NativeLayouts.logic_error*)a);
     }
 
 	internal unsafe static void
@@ -703,7 +703,7 @@ internal partial class Module1
 
     [return: MarshalAs(UnmanagedType.U1)]
 	internal unsafe static bool
-		IsNullLv(lv* a)
+		IsNullBasisMacroPlacementRef(BasisMacroPlacementRef* a)
     {
 		long* num = (long*)a;
 		int result;
@@ -715,14 +715,14 @@ internal partial class Module1
     }
 
 	internal unsafe static void
-		ReleaseLv(lv* a)
+		ReleaseBasisMacroPlacementRef(BasisMacroPlacementRef* a)
     {
 		if (*(long*)a != 0L) 
 			ReleaseReference((CNOI_BaseRefCount*)*(long*)a);
     }
 
-	internal unsafe static lv*
-		AssignBasisMacroPlacement(lv* a, CNOI_BasisMacroPlacement* p)
+	internal unsafe static BasisMacroPlacementRef*
+		AssignBasisMacroPlacement(BasisMacroPlacementRef* a, CNOI_BasisMacroPlacement* p)
     {
 		*(long*)a = (long)p;
 		if (*(long*)a != 0L) 
@@ -730,17 +730,17 @@ internal partial class Module1
 		return a;
     }
 
-	internal unsafe static je*
-		CopyJe(je* a, je* other)
+	internal unsafe static GeoLine3DRef*
+		CopyGeoLine3DRef(GeoLine3DRef* a, GeoLine3DRef* other)
     {
-		ReplaceJePointer(a, (CNOI_GeoLine3D*)*(long*)other);
+		ReplaceGeoLine3DPointer(a, (CNOI_GeoLine3D*)*(long*)other);
 		return a;
     }
 
 	internal unsafe static void
-		ReplaceJePointer(je* a, CNOI_GeoLine3D* other_pRep)
+		ReplaceGeoLine3DPointer(GeoLine3DRef* a, CNOI_GeoLine3D* other_pRep)
     {
-		AssignGeometryRef((ky*)a, (CNOI_Geometry*)other_pRep);
+		AssignGeometryRef((GeometryRef*)a, (CNOI_Geometry*)other_pRep);
 	}
 
 	internal unsafe static void
@@ -751,8 +751,8 @@ internal partial class Module1
     }
 
 	[SpecialName]
-	internal unsafe static lt*
-		AssignLtRef(lt* a, lt* other)
+	internal unsafe static DatabaseRef*
+		CopyDatabaseRef(DatabaseRef* a, DatabaseRef* other)
     {
 		*(long*)a = 0L;
 		AssignDatabaseRef(a, (CNOI_Database*)(*(long*)other));
@@ -760,7 +760,7 @@ internal partial class Module1
     }
 
 	internal unsafe static void
-		ReleaseLt(lt* a)
+		ReleaseDatabaseRef(DatabaseRef* a)
     {
 		if (*(long*)a != 0L) 
 			ReleaseReference((CNOI_BaseRefCount*)*(long*)a);
@@ -768,8 +768,8 @@ internal partial class Module1
 
 	[SecurityCritical]
 	[DebuggerStepThrough]
-	internal unsafe static lx*
-		BindObjectInputWrapper(lx* a, GalmeDex.Catalog.ObjectInputWrapper t)
+	internal unsafe static ObjectInputWrapperHandle*
+		BindObjectInputWrapper(ObjectInputWrapperHandle* a, GalmeDex.Catalog.ObjectInputWrapper t)
     {
 		IntPtr value = new IntPtr(*(long*)a);
 		GCHandle gCHandle = (GCHandle)value;
@@ -780,7 +780,7 @@ internal partial class Module1
 	[SecurityCritical]
 	[DebuggerStepThrough]
 	internal unsafe static void
-		FreeObjectInputHandle(lx* a)
+		FreeObjectInputHandle(ObjectInputWrapperHandle* a)
     {
 		IntPtr value = new IntPtr(*(long*)a);
 		GCHandle gCHandle = (GCHandle)value;
@@ -788,8 +788,8 @@ internal partial class Module1
 		*(long*)a = 0L;
     }
 
-	internal unsafe static lx*
-		AllocObjectInputHandle(lx* a, GalmeDex.Catalog.ObjectInputWrapper t)
+	internal unsafe static ObjectInputWrapperHandle*
+		AllocObjectInputHandle(ObjectInputWrapperHandle* a, GalmeDex.Catalog.ObjectInputWrapper t)
     {
 		IntPtr intPtr = (IntPtr)GCHandle.Alloc(t);
 		*(long*)a = (long)intPtr.ToPointer();
@@ -798,7 +798,7 @@ internal partial class Module1
 
     [SecuritySafeCritical]
 	internal unsafe static GalmeDex.Catalog.ViewModel
-		GetViewModel(ly* a)
+		GetViewModel(ViewModelHandle* a)
     {
 		IntPtr value = new IntPtr(*(long*)a);
 		GCHandle gCHandle = (GCHandle)value;
@@ -807,7 +807,7 @@ internal partial class Module1
 
 	[SecuritySafeCritical]
 	internal unsafe static GalmeDex.Catalog.ViewModel
-		ReadViewModel(ly* a)
+		ReadViewModel(ViewModelHandle* a)
     {
 		IntPtr value = new IntPtr(*(long*)a);
 		GCHandle gCHandle = (GCHandle)value;
@@ -816,8 +816,8 @@ internal partial class Module1
 
 	[SecurityCritical]
 	[DebuggerStepThrough]
-	internal unsafe static ly*
-		SetViewModel(ly* a, GalmeDex.Catalog.ViewModel t)
+	internal unsafe static ViewModelHandle*
+		SetViewModel(ViewModelHandle* a, GalmeDex.Catalog.ViewModel t)
     {
 		IntPtr value = new IntPtr(*(long*)a);
 		GCHandle gCHandle = (GCHandle)value;
@@ -828,7 +828,7 @@ internal partial class Module1
 	[SecurityCritical]
 	[DebuggerStepThrough]
 	internal unsafe static void
-		FreeViewModelHandle(ly* a)
+		FreeViewModelHandle(ViewModelHandle* a)
     {
 		IntPtr value = new IntPtr(*(long*)a);
 		GCHandle gCHandle = (GCHandle)value;
@@ -836,8 +836,8 @@ internal partial class Module1
 		*(long*)a = 0L;
     }
 
-	internal unsafe static ly*
-		AllocViewModelHandle(ly* a, GalmeDex.Catalog.ViewModel t)
+	internal unsafe static ViewModelHandle*
+		AllocViewModelHandle(ViewModelHandle* a, GalmeDex.Catalog.ViewModel t)
     {
 		IntPtr intPtr = (IntPtr)GCHandle.Alloc(t);
 		*(long*)a = (long)intPtr.ToPointer();
@@ -902,7 +902,7 @@ internal partial class Module1
     }
 
 	internal unsafe static void
-		AssignDatabaseRef(lt* a, CNOI_Database* other_pRep)
+		AssignDatabaseRef(DatabaseRef* a, CNOI_Database* other_pRep)
     {
 		if (other_pRep != null)
 			AddReference((CNOI_BaseRefCount*)other_pRep);
@@ -1194,7 +1194,7 @@ internal partial class Module1
     }
 
 	internal unsafe static void
-		DestroyHh(NativeLayouts.NativeBlock64B* a)
+		DestroyNativeBlock64B(NativeLayouts.NativeBlock64B* a)
     {
 		cma((NativeLayouts.hi*)a);
     }
@@ -1226,14 +1226,14 @@ internal partial class Module1
     }
 
 	internal unsafe static NativeLayouts.NativeBlock16A*
-		ConstructHrFromHs(NativeLayouts.hi* a, NativeLayouts.NativeBlock16A* b, NativeLayouts.hs* _Val)
+		ConstructNativeBlock16AFromHs(NativeLayouts.hi* a, NativeLayouts.NativeBlock16A* b, NativeLayouts.hs* _Val)
     {
 		doz(a, b, PassThroughHs(_Val));
 		return b;
 	}
 
 	internal unsafe static NativeLayouts.NativeBlock16B*
-		ConstructHvFromHl(NativeLayouts.hg* a, NativeLayouts.NativeBlock16B* b, NativeLayouts.hl* _Val)
+		ConstructNativeBlock16BFromHl(NativeLayouts.hg* a, NativeLayouts.NativeBlock16B* b, NativeLayouts.hl* _Val)
     {
 		dpb(a, b, PassThroughHl(_Val));
 		return b;
@@ -1258,13 +1258,13 @@ internal partial class Module1
     }
 
 	internal unsafe static void
-		AssignHzFromJe(NativeLayouts.NativeBlock24D* a, je* _Val)
+		AssignNativeBlock24DFromGeoLine3DRef(NativeLayouts.NativeBlock24D* a, GeoLine3DRef* _Val)
     {
 		dpc(a, _Val);
     }
 
 	internal unsafe static void
-		ResetHz(NativeLayouts.NativeBlock24D* a)
+		ResetNativeBlock24D(NativeLayouts.NativeBlock24D* a)
     {
 		doe(a);
     }
@@ -1295,7 +1295,7 @@ internal partial class Module1
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal unsafe static bool
-		IsNullKy(ky* a)
+		IsNullGeometryRef(GeometryRef* a)
     {
 		long* num = (long*)a;
 		int result;

@@ -29,23 +29,23 @@ internal enum eInteractorMessage
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct co { }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct cq { }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct cy { }
-[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct je { }
-[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct ks { }
-[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct kt { }
-[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct ku { }
-[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct ky { }
+[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct GeoLine3DRef { }
+[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct FreeAttributeSetRef { }
+[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct GeoBRep3DRef { }
+[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct PresentationStyleRef { }
+[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct GeometryRef { }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct kz { }
-[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct la { }
+[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct FreeAttributeRef { }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct lb { }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct lc { }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct lf { }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct lg { }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct lq { }
-[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct lt { }
-[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct lv { }
+[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct DatabaseRef { }
+[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct BasisMacroPlacementRef { }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct lw { }
-[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct lx { }
-[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct ly { }
+[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct ObjectInputWrapperHandle { }
+[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct ViewModelHandle { }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct mp { }
 
 namespace NativeLayouts
@@ -216,8 +216,8 @@ namespace GalmeDex.Catalog
     [StructLayout(LayoutKind.Sequential)]
     internal struct ObjectInput
     {
-        internal lx ObjectInputWrapper;
-        internal ly ViewModel;
+        internal ObjectInputWrapperHandle ObjectInputWrapper;
+        internal ViewModelHandle ViewModel;
     }
 
     [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct GeometryComponent { }
