@@ -21,12 +21,12 @@ internal partial class Module1
         return AllocateObject(_Bytes);
     }
 
-    internal static unsafe void* cdn(ulong _Bytes)
+    internal static unsafe void* AllocateArrayBytes(ulong _Bytes)
     {
         return AllocateObject(_Bytes);
     }
 
-    internal static ulong civ(ulong _Count)
+    internal static ulong PointerArrayBytes(ulong _Count)
     {
         if (_Count > ulong.MaxValue / 8)
         {
@@ -45,7 +45,7 @@ internal partial class Module1
         DeallocateBytes(_Ptr, _Size);
     }
 
-    internal static void bwg(long _Ptr)
+    internal static void FreeEk(long _Ptr)
     {
         Marshal.FreeHGlobal((IntPtr)_Ptr);
     }
@@ -68,7 +68,7 @@ internal partial class Module1
         ThrowLengthError();
     }
 
-    internal static void dlm()
+    internal static void ThrowLuLengthError()
     {
         ThrowLengthError();
     }
@@ -193,12 +193,12 @@ internal partial class Module1
         return _This;
     }
 
-    internal static unsafe ds* bvy(cg* _This)
+    internal static unsafe ds* GetCgAllocator(cg* _This)
     {
         return (ds*)_This;
     }
 
-    internal static unsafe void bvz(cg* _This)
+    internal static unsafe void FreeCg(cg* _This)
     {
         if (IsWStringBaseLarge((WStringBase*)_This))
         {
@@ -207,7 +207,7 @@ internal partial class Module1
         ResetText(_This, 7);
     }
 
-    internal static unsafe void bwa(cg* _This, cg* _Right)
+    internal static unsafe void TakeCgContents(cg* _This, cg* _Right)
     {
         Buffer.MemoryCopy(_Right, _This, 32, 32);
         ResetText(_Right, 7);
@@ -288,27 +288,27 @@ internal partial class Module1
         ConstructVector(_This);
     }
 
-    internal static unsafe void dhe(lj* _This)
+    internal static unsafe void ConstructLjValue(lj* _This)
     {
         ConstructVector(_This);
     }
 
-    internal static unsafe void ctl(jz* _This)
+    internal static unsafe void ConstructJzValue(jz* _This)
     {
         ConstructVector(_This);
     }
 
-    internal static unsafe void ctl(jz* _This, long _First, long _Last, long _End)
+    internal static unsafe void ConstructJzValue(jz* _This, long _First, long _Last, long _End)
     {
         SetVector(_This, _First, _Last, _End);
     }
 
-    internal static unsafe void dlj(mc* _This)
+    internal static unsafe void ConstructMcValue(mc* _This)
     {
         ConstructVector(_This);
     }
 
-    internal static unsafe void dlj(mc* _This, long _First, long _Last, long _End)
+    internal static unsafe void ConstructMcValue(mc* _This, long _First, long _Last, long _End)
     {
         SetVector(_This, _First, _Last, _End);
     }
@@ -352,7 +352,7 @@ internal partial class Module1
     {
         for (long* inner = (long*)((long*)_This)[0]; inner != (long*)((long*)_This)[1]; inner += 3)
         {
-            cgv((NativeBlock24G*)inner);
+            FreeNativeBlock24G((NativeBlock24G*)inner);
         }
         FreeVector(_This);
     }
@@ -371,22 +371,12 @@ internal partial class Module1
     {
         for (long* handle = (long*)((long*)_This)[0]; handle != (long*)((long*)_This)[1]; handle++)
         {
-            cgw((CyHandle*)handle);
+            DestroyCyHandle((CyHandle*)handle);
         }
         FreeVector(_This);
     }
 
-    internal static unsafe void cgv(NativeBlock24G* _This)
-    {
-        FreeVector(_This);
-    }
-
-    internal static unsafe void cgw(CyHandle* _This)
-    {
-        DestroyCyHandle(_This);
-    }
-
-    internal static unsafe void cnv(ib* _This)
+    internal static unsafe void FreeIb(ib* _This)
     {
         FreeVector(_This);
     }
@@ -396,12 +386,12 @@ internal partial class Module1
         FreeVector(_This);
     }
 
-    internal static unsafe void dkt(lu* _This)
+    internal static unsafe void FreeLu(lu* _This)
     {
         FreeVector(_This);
     }
 
-    internal static unsafe void dkv(jz* _This, jz* _Right)
+    internal static unsafe void TakeJzContents(jz* _This, jz* _Right)
     {
         Buffer.MemoryCopy(_Right, _This, 24, 24);
         ConstructVector(_Right);
@@ -417,7 +407,7 @@ internal partial class Module1
         Reallocate(_This, _Newcapacity * 8);
     }
 
-    internal static unsafe void dln(lu* _This, ulong _Newcapacity)
+    internal static unsafe void ReallocateLu(lu* _This, ulong _Newcapacity)
     {
         Reallocate(_This, _Newcapacity * 8);
     }
@@ -432,7 +422,7 @@ internal partial class Module1
         return Capacity(_This) / 4;
     }
 
-    internal static unsafe ulong dhm(ib* _This)
+    internal static unsafe ulong IbCapacity(ib* _This)
     {
         return Capacity(_This) / 8;
     }
@@ -447,7 +437,7 @@ internal partial class Module1
         return ulong.MaxValue / 4;
     }
 
-    internal static unsafe ulong cuq(ib* _This)
+    internal static unsafe ulong IbMaxSize(ib* _This)
     {
         return ulong.MaxValue / 8;
     }
@@ -457,12 +447,12 @@ internal partial class Module1
         return ulong.MaxValue / 8;
     }
 
-    internal static unsafe ulong dlo(lu* _This)
+    internal static unsafe ulong MaxSizeLu(lu* _This)
     {
         return ulong.MaxValue / 8;
     }
 
-    internal static unsafe ip* fjw(ib* _This)
+    internal static unsafe ip* GetIbAllocator(ib* _This)
     {
         return (ip*)_This;
     }
@@ -569,11 +559,11 @@ internal partial class Module1
     {
     }
 
-    internal static unsafe void clz(hg* _This)
+    internal static unsafe void DestroyHg(hg* _This)
     {
     }
 
-    internal static unsafe void cma(hi* _This)
+    internal static unsafe void DestroyHi(hi* _This)
     {
     }
 

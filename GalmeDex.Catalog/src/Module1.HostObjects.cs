@@ -65,11 +65,11 @@ internal partial class Module1
 		}
 		else
 		{
-			NativeLayouts.ds* val = bvy(a);
-			NativeLayouts.ds* val2 = bvy(_Right);
-			bvz(a);
+			NativeLayouts.ds* val = GetCgAllocator(a);
+			NativeLayouts.ds* val2 = GetCgAllocator(_Right);
+			FreeCg(a);
 			ReleaseDsSource(val, val2);
-			bwa(a, _Right);
+			TakeCgContents(a, _Right);
 			result = a;
 		}
 		return result;
@@ -146,7 +146,7 @@ internal partial class Module1
 		long result = *(long*)ReturnCoPtrArg(_Val4);
 		long num = *(long*)ReturnCoPtrArg(_Val3);
 		long ptr = *(long*)ReturnCoPtrArg(_Val2);
-		ctl((NativeLayouts.jz*)_This, ptr, num, result);
+		ConstructJzValue((NativeLayouts.jz*)_This, ptr, num, result);
 		return _This;
 	}
 
@@ -154,7 +154,7 @@ internal partial class Module1
 		ValueInitJf(NativeLayouts.jf* _This, NativeLayouts._Zero_then_variadic_args_t A_0)
     {
 		ReturnIpPtr((NativeLayouts.ip*)_This);
-		ctl((NativeLayouts.jz*)_This);
+		ConstructJzValue((NativeLayouts.jz*)_This);
 		return _This;
     }
 
@@ -426,7 +426,7 @@ internal partial class Module1
 		ConstructLhFromLe(NativeLayouts.lh* _This, NativeLayouts._One_then_variadic_args_t __unnamed000, NativeLayouts.le* _Val1)
     {
 		ReturnLeArg(_Val1);
-		dhe((NativeLayouts.lj*)_This);
+		ConstructLjValue((NativeLayouts.lj*)_This);
 		return _This;
 	}
 
@@ -453,8 +453,8 @@ internal partial class Module1
 	internal unsafe static ulong
 		GrowCapacity(NativeLayouts.ib* a, ulong _Newsize)
     {
-		ulong num = dhm(a);
-		ulong num2 = cuq(a);
+		ulong num = IbCapacity(a);
+		ulong num2 = IbMaxSize(a);
 		ulong result;
 		ulong num3;
 		if (num > num2 - num / 2uL)
@@ -568,7 +568,7 @@ internal partial class Module1
 	internal unsafe static FreeAttributeSetRef*
 		AllocateFreeAttributeSetRefsRaw(NativeLayouts.le* a, ulong _Count)
 	{
-		return (FreeAttributeSetRef*)cdn(civ(_Count));
+		return (FreeAttributeSetRef*)AllocateArrayBytes(PointerArrayBytes(_Count));
     }
 
 	internal unsafe static co*
@@ -847,7 +847,7 @@ internal partial class Module1
 	internal unsafe static void
 		ReleaseLu(NativeLayouts.lu* a)
     {
-		dkt(a);
+		FreeLu(a);
     }
 
 	[return: MarshalAs(UnmanagedType.U1)]
@@ -872,11 +872,11 @@ internal partial class Module1
 		}
 		else
 		{
-			NativeLayouts.ip* val = fjw(a);
-			NativeLayouts.ip* val2 = fjw(_Right);
-			cnv(a);
+			NativeLayouts.ip* val = GetIbAllocator(a);
+			NativeLayouts.ip* val2 = GetIbAllocator(_Right);
+			FreeIb(a);
 			ReleaseIpSource(val, val2);
-			dkv((NativeLayouts.jz*)a, (NativeLayouts.jz*)_Right);
+			TakeJzContents((NativeLayouts.jz*)a, (NativeLayouts.jz*)_Right);
 			result = a;
 		}
 		return result;
@@ -1005,7 +1005,7 @@ internal partial class Module1
 		long result = *(long*)ReturnComponentsPtr(_Val4);
 		long num = *(long*)ReturnComponentsPtr(_Val3);
 		long ptr = *(long*)ReturnComponentsPtr(_Val2);
-		dlj((NativeLayouts.mc*)_This, ptr, num, result);
+		ConstructMcValue((NativeLayouts.mc*)_This, ptr, num, result);
 		return _This;
 	}
 
@@ -1013,7 +1013,7 @@ internal partial class Module1
 		EmplaceComponentOne(NativeLayouts.ma* _This, NativeLayouts._One_then_variadic_args_t __unnamed000, NativeLayouts.lz* _Val1)
     {
 		ReturnLzC(_Val1);
-		dlj((NativeLayouts.mc*)_This);
+		ConstructMcValue((NativeLayouts.mc*)_This);
 		return _This;
     }
 
@@ -1021,7 +1021,7 @@ internal partial class Module1
 		ValueInitComponents(NativeLayouts.ma* _This, NativeLayouts._Zero_then_variadic_args_t A_0)
     {
 		ReturnLzB((NativeLayouts.lz*)_This);
-		dlj((NativeLayouts.mc*)_This);
+		ConstructMcValue((NativeLayouts.mc*)_This);
 		return _This;
     }
 
@@ -1046,15 +1046,15 @@ internal partial class Module1
 		ReleaseMb(NativeLayouts.mb* a)
     {
 		if (*(long*)a != 0L) 
-			dkt((NativeLayouts.lu*)*(long*)a);
+			FreeLu((NativeLayouts.lu*)*(long*)a);
     }
 
 	internal unsafe static void
 		ReserveLu(NativeLayouts.lu* a, ulong _Newcapacity)
     {
-		if (_Newcapacity > dlo(a)) 
-			dlm();
-		dln(a, _Newcapacity);
+		if (_Newcapacity > MaxSizeLu(a)) 
+			ThrowLuLengthError();
+		ReallocateLu(a, _Newcapacity);
     }
 
 	internal unsafe static NativeLayouts.lz*
@@ -1115,7 +1115,7 @@ internal partial class Module1
 	internal unsafe static GalmeDex.Catalog.GeometryComponent**
 		AllocateComponentsRaw(NativeLayouts.lz* a, ulong _Count)
     {
-		return (GalmeDex.Catalog.GeometryComponent**)cdn(civ(_Count));
+		return (GalmeDex.Catalog.GeometryComponent**)AllocateArrayBytes(PointerArrayBytes(_Count));
     }
 
 	internal unsafe static GalmeDex.Catalog.GeometryComponent***
@@ -1190,13 +1190,13 @@ internal partial class Module1
 	internal unsafe static void
 		DestroyHf(NativeLayouts.hf* a)
     {
-		clz((NativeLayouts.hg*)a);
+		DestroyHg((NativeLayouts.hg*)a);
     }
 
 	internal unsafe static void
 		DestroyNativeBlock64B(NativeLayouts.NativeBlock64B* a)
     {
-		cma((NativeLayouts.hi*)a);
+		DestroyHi((NativeLayouts.hi*)a);
     }
 
 	internal unsafe static void

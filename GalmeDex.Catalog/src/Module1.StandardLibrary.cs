@@ -17,7 +17,7 @@ internal partial class Module1 {
     [DllImport("libm.so.6", CallingConvention = CallingConvention.Cdecl, EntryPoint = "pow", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe double PowerOf(double _XURVa, double fps);
+    internal static extern unsafe double PowerOf(double x, double y);
 
     internal static unsafe void DestroyBadException(bad_exception* badException)
     {
@@ -1432,7 +1432,7 @@ internal partial class Module1 {
 
     internal static unsafe void DestroyBlock24GElement(dt* allocator, NativeBlock24G* _Ptr)
     {
-        cgv(_Ptr);
+        FreeNativeBlock24G(_Ptr);
     }
 
     internal static unsafe CyHandle* UnfancyCyHandle(CyHandle* _Ptr)
@@ -1443,7 +1443,7 @@ internal partial class Module1 {
 
     internal static unsafe void DestroyCyHandleElement(dw* allocator, CyHandle* _Ptr)
     {
-        cgw(_Ptr);
+        DestroyCyHandle(_Ptr);
     }
 
     internal static unsafe char** AddressOfWidePtr(char** _Val)
@@ -1588,14 +1588,14 @@ internal partial class Module1 {
     }
 
     /// <summary>
-    /// bwg receives the stored value only when it is non-zero.
+    /// FreeEk receives the stored value only when it is non-zero.
     /// </summary>
     internal static unsafe void DestroyEk(ek* ek)
     {
         long ptr = *(long*)ek;
         if (ptr != 0)
         {
-            bwg(ptr);
+            FreeEk(ptr);
         }
     }
 
