@@ -369,8 +369,7 @@ internal partial class Module1
 	internal unsafe static NativeLayouts.le*
 		GetLeFromNativeBlock24C(NativeLayouts.NativeBlock24C* a)
     {
-		NativeLayouts.le* arg = CastLhToLe((NativeLayouts.lh*)a);
-		return arg;
+		return CastLhToLe((NativeLayouts.lh*)a);
     }
 
 	internal unsafe static void
@@ -479,15 +478,13 @@ internal partial class Module1
 	internal unsafe static NativeLayouts.le*
 		GetLeBaseFromNativeBlock24C(NativeLayouts.NativeBlock24C* a)
     {
-		NativeLayouts.le* arg = CastLhToLeAlt((NativeLayouts.lh*)a);
-		return arg;
+		return CastLhToLeAlt((NativeLayouts.lh*)a);
     }
 
 	internal unsafe static ulong
 		MaxSizeLe(NativeLayouts.le* A_0)
     {
-		ulong result = 2305843009213693951uL;
-		return result;
+		return 2305843009213693951uL;
     }
 
 	internal unsafe static NativeLayouts.le*
@@ -561,8 +558,7 @@ internal partial class Module1
 	internal unsafe static FreeAttributeSetRef*
 		AllocateFreeAttributeSetRefs(NativeLayouts.le* _Al, ulong* _Count)
     {
-		FreeAttributeSetRef* result = AllocateFreeAttributeSetRefsRaw(_Al, (ulong)(*(long*)_Count));
-		return result;
+		return AllocateFreeAttributeSetRefsRaw(_Al, *_Count);
 	}
 
 	internal unsafe static FreeAttributeSetRef*
@@ -1066,8 +1062,7 @@ internal partial class Module1
 	internal unsafe static ulong
 		MaxSizeLz(NativeLayouts.lz* A_0)
     {
-		ulong result = 2305843009213693951uL;
-		return result;
+		return 2305843009213693951uL;
     }
 
 	internal unsafe static NativeLayouts.lz*
@@ -1176,15 +1171,13 @@ internal partial class Module1
 	internal static double
 		GetDoubleMax()
     {
-		double result = double.MaxValue;
-		return result;
+		return double.MaxValue;
     }
 
 	internal static double
 		GetDoubleMin()
     {
-		double result = -GetDoubleMax();
-		return result;
+		return -GetDoubleMax();
     }
 
 	internal unsafe static void

@@ -39,8 +39,7 @@ internal partial class Module1 {
 
     internal static unsafe void* AllocateBytes(ulong _Bytes)
     {
-        void* ptr = AllocateObject(_Bytes);
-        return ptr;
+        return AllocateObject(_Bytes);
     }
 
     /// <summary>
@@ -97,8 +96,7 @@ internal partial class Module1 {
         {
             ptr = _Left;
         }
-        ulong* resultPtr = ptr;
-        return resultPtr;
+        return ptr;
     }
 
     /// <summary>
@@ -116,8 +114,7 @@ internal partial class Module1 {
         {
             differs = 0;
         }
-        bool result = differs != 0;
-        return result;
+        return differs != 0;
     }
 
     /// <summary>
@@ -304,8 +301,7 @@ internal partial class Module1 {
 
     internal static unsafe boost.exception_detail.error_info_container* GetErrorInfoContainer(boost.exception_detail.ErrorInfoRef* cm)
     {
-        boost.exception_detail.error_info_container* errInfo = (boost.exception_detail.error_info_container*)(*(long*)cm);
-        return errInfo;
+        return (boost.exception_detail.error_info_container*)(*(long*)cm);
     }
 
     /// <summary>
@@ -322,8 +318,7 @@ internal partial class Module1 {
     internal static unsafe boost.exception_detail.ErrorInfoRef* AssignErrorInfoRef(boost.exception_detail.ErrorInfoRef* cm, boost.exception_detail.ErrorInfoRef* cm1)
     {
         ResetErrorInfoRef(cm, (boost.exception_detail.error_info_container*)(*(long*)cm1));
-        boost.exception_detail.ErrorInfoRef* cmPtr = cm;
-        return cmPtr;
+        return cm;
     }
 
     /// <summary>
@@ -390,14 +385,12 @@ internal partial class Module1 {
         {
             sbytePtr1 = UnfancyNarrow((sbyte*)(*(long*)dj));
         }
-        sbyte* _Ptr = sbytePtr1;
-        return _Ptr;
+        return sbytePtr1;
     }
 
     internal static unsafe char* StringCgData(StringCg* cg)
     {
-        char* cPtr = WStringBaseConstPtr((WStringBase*)cg);
-        return cPtr;
+        return WStringBaseConstPtr((WStringBase*)cg);
     }
 
     internal static unsafe bn* ConstructWideIterator(bn* bn, char* _Parg, _Container_base0* charLocation)
@@ -432,8 +425,7 @@ internal partial class Module1 {
 
     internal static unsafe sbyte* StringCfData(StringCf* cf)
     {
-        sbyte* sbytePtr = CStringBaseConstPtr((CStringBase*)cf);
-        return sbytePtr;
+        return CStringBaseConstPtr((CStringBase*)cf);
     }
 
     /// <summary>
@@ -441,8 +433,7 @@ internal partial class Module1 {
     /// </summary>
     internal static unsafe StringCf* AssignStringCf(StringCf* cf, sbyte* _Ptr)
     {
-        StringCf* cfPtr = AssignStringCfCount(cf, _Ptr, ConvertLength(NarrowLength(_Ptr)));
-        return cfPtr;
+        return AssignStringCfCount(cf, _Ptr, ConvertLength(NarrowLength(_Ptr)));
     }
 
     internal static unsafe void DestroyNarrowStringPair(dp* dp)
@@ -462,14 +453,12 @@ internal partial class Module1 {
 
     internal static unsafe char* AddressOfWide(char* _Val)
     {
-        char* chPtr = ReturnWidePtr(_Val);
-        return chPtr;
+        return ReturnWidePtr(_Val);
     }
 
     internal static unsafe sbyte* AddressOfNarrow(sbyte* _Val)
     {
-        sbyte* sbytePtr = ReturnNarrowPtr(_Val);
-        return sbytePtr;
+        return ReturnNarrowPtr(_Val);
     }
 
     /// <summary>
@@ -505,8 +494,7 @@ internal partial class Module1 {
         {
             isEmpty = 0;
         }
-        bool result = isEmpty != 0;
-        return result;
+        return isEmpty != 0;
     }
 
     /// <summary>
@@ -522,8 +510,7 @@ internal partial class Module1 {
 
     internal static unsafe WStringAlloc* StringCgAllocator(StringCg* cg)
     {
-        WStringAlloc* dsPtr = WidePairAllocator((dm*)cg);
-        return dsPtr;
+        return WidePairAllocator((dm*)cg);
     }
 
     internal static unsafe void DestroyWideBuffer(WStringBase._Bxty* _Bxty)
@@ -583,20 +570,17 @@ internal partial class Module1 {
         {
             ptr = _Left;
         }
-        ulong* resultPtr = ptr;
-        return resultPtr;
+        return ptr;
     }
 
     internal static unsafe CStringAlloc* StringCfAllocator(StringCf* cf)
     {
-        CStringAlloc* dqPtr = NarrowPairAllocator((dp*)cf);
-        return dqPtr;
+        return NarrowPairAllocator((dp*)cf);
     }
 
     internal static unsafe CStringAlloc* StringCfAllocatorConst(StringCf* cf)
     {
-        CStringAlloc* dqPtr = NarrowPairAllocatorConst((dp*)cf);
-        return dqPtr;
+        return NarrowPairAllocatorConst((dp*)cf);
     }
 
     internal static unsafe void DestroyNarrowBuffer(CStringBase._Bxty* _Bxty)
@@ -625,8 +609,7 @@ internal partial class Module1 {
 
     internal static int CharEof()
     {
-        int num = -1;
-        return num;
+        return -1;
     }
 
     /// <summary>
@@ -656,8 +639,7 @@ internal partial class Module1 {
     [return: MarshalAs(UnmanagedType.U1)]
     internal static bool IntEquals(int _Left, int _Right)
     {
-        bool flag = _Left == _Right;
-        return flag;
+        return _Left == _Right;
     }
 
     /// <summary>
@@ -666,8 +648,7 @@ internal partial class Module1 {
     /// </summary>
     internal static int CharToInt(sbyte ch)
     {
-        int num = (byte)ch;
-        return num;
+        return (byte)ch;
     }
 
     /// <summary>
@@ -675,21 +656,18 @@ internal partial class Module1 {
     /// </summary>
     internal static sbyte IntToChar(int meta)
     {
-        sbyte sbyte0 = (sbyte)meta;
-        return sbyte0;
+        return (sbyte)meta;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
     internal static bool CharEquals(sbyte _Left, sbyte _Right)
     {
-        bool flag = _Left == _Right;
-        return flag;
+        return _Left == _Right;
     }
 
     internal static ushort WideEof()
     {
-        ushort num = 65535;
-        return num;
+        return ushort.MaxValue;
     }
 
     /// <summary>
@@ -713,41 +691,35 @@ internal partial class Module1 {
             }
             num1 = num;
         }
-        ushort result = num1;
-        return result;
+        return num1;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
     internal static bool WideIntEquals(ushort _Left, ushort _Right)
     {
-        bool flag = _Left == _Right;
-        return flag;
+        return _Left == _Right;
     }
 
     internal static ushort WideCharToInt([MarshalAs(UnmanagedType.U2)] char ch)
     {
-        ushort num = ch;
-        return num;
+        return ch;
     }
 
     [return: MarshalAs(UnmanagedType.U2)]
     internal static char WideIntToChar(ushort meta)
     {
-        char chr = (char)meta;
-        return chr;
+        return (char)meta;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
     internal static bool WideCharEquals([MarshalAs(UnmanagedType.U2)] char _Left, [MarshalAs(UnmanagedType.U2)] char _Right)
     {
-        bool flag = _Left == _Right;
-        return flag;
+        return _Left == _Right;
     }
 
     internal static unsafe dt* Block24IAllocator(NativeBlock24I* cr)
     {
-        dt* dtPtr = Block24IPairAllocator((dx*)cr);
-        return dtPtr;
+        return Block24IPairAllocator((dx*)cr);
     }
 
     /// <summary>
@@ -760,8 +732,7 @@ internal partial class Module1 {
 
     internal static unsafe du* Block24HAllocator(NativeBlock24H* ct)
     {
-        du* duPtr = Block24HPairAllocator((dy*)ct);
-        return duPtr;
+        return Block24HPairAllocator((dy*)ct);
     }
 
     /// <summary>
@@ -802,8 +773,7 @@ internal partial class Module1 {
 
     internal static unsafe dv* Block24GAllocator(NativeBlock24G* cs)
     {
-        dv* dvPtr = Block24GPairAllocator((dz*)cs);
-        return dvPtr;
+        return Block24GPairAllocator((dz*)cs);
     }
 
     /// <summary>
@@ -816,8 +786,7 @@ internal partial class Module1 {
 
     internal static unsafe dw* Block24FAllocator(NativeBlock24F* cx)
     {
-        dw* dwPtr = Block24FPairAllocator((ea*)cx);
-        return dwPtr;
+        return Block24FPairAllocator((ea*)cx);
     }
 
     /// <summary>
@@ -861,14 +830,12 @@ internal partial class Module1 {
     /// </summary>
     internal static unsafe WStringAlloc* WidePairAllocator(dm* dm)
     {
-        WStringAlloc* dsPtr = (WStringAlloc*)dm;
-        return dsPtr;
+        return (WStringAlloc*)dm;
     }
 
     internal static unsafe WStringAlloc* StringCgAllocatorConst(StringCg* cg)
     {
-        WStringAlloc* dsPtr = WidePairAllocatorConst((dm*)cg);
-        return dsPtr;
+        return WidePairAllocatorConst((dm*)cg);
     }
 
     internal static unsafe void SwapStringCgProxy(StringCg* cg, StringCg* cg1)
@@ -887,8 +854,7 @@ internal partial class Module1 {
 
     internal static unsafe WStringAlloc* CopyWStringAlloc(WStringAlloc* ds, WStringAlloc* _Al)
     {
-        WStringAlloc* dsPtr = ds;
-        return dsPtr;
+        return ds;
     }
 
     internal static unsafe WStringAlloc* ConstructWStringAlloc(WStringAlloc* ds)
@@ -898,14 +864,12 @@ internal partial class Module1 {
 
     internal static unsafe CStringAlloc* NarrowPairAllocator(dp* dp)
     {
-        CStringAlloc* dqPtr = (CStringAlloc*)dp;
-        return dqPtr;
+        return (CStringAlloc*)dp;
     }
 
     internal static unsafe CStringAlloc* NarrowPairAllocatorConst(dp* dp)
     {
-        CStringAlloc* dqPtr = (CStringAlloc*)dp;
-        return dqPtr;
+        return (CStringAlloc*)dp;
     }
 
     internal static unsafe void SwapStringCfProxy(StringCf* cf, StringCf* cf1)
@@ -916,8 +880,7 @@ internal partial class Module1 {
     internal static unsafe CStringAlloc* StringCfGetAllocator(StringCf* cf, CStringAlloc* dq)
     {
         StringCfAllocator(cf);
-        CStringAlloc* dqPtr = dq;
-        return dqPtr;
+        return dq;
     }
 
     /// <summary>
@@ -954,32 +917,27 @@ internal partial class Module1 {
 
     internal static unsafe dt* Block24IPairAllocator(dx* dx)
     {
-        dt* dtPtr = (dt*)dx;
-        return dtPtr;
+        return (dt*)dx;
     }
 
     internal static unsafe du* Block24HPairAllocator(dy* dy)
     {
-        du* duPtr = (du*)dy;
-        return duPtr;
+        return (du*)dy;
     }
 
     internal static unsafe dv* Block24GPairAllocator(dz* dz)
     {
-        dv* dvPtr = (dv*)dz;
-        return dvPtr;
+        return (dv*)dz;
     }
 
     internal static unsafe dw* Block24FPairAllocator(ea* ea)
     {
-        dw* dwPtr = (dw*)ea;
-        return dwPtr;
+        return (dw*)ea;
     }
 
     internal static unsafe WStringAlloc* WidePairAllocatorConst(dm* dm)
     {
-        WStringAlloc* dsPtr = (WStringAlloc*)dm;
-        return dsPtr;
+        return (WStringAlloc*)dm;
     }
 
     internal static unsafe void AssignNarrowCharConstexpr(sbyte* _Left, sbyte* _Right)
@@ -994,8 +952,7 @@ internal partial class Module1 {
 
     internal static unsafe char* UnwrapWideIterator(bn* bn)
     {
-        char* chPtr = WideIteratorPtr(bn);
-        return chPtr;
+        return WideIteratorPtr(bn);
     }
 
     /// <summary>
@@ -1003,8 +960,7 @@ internal partial class Module1 {
     /// </summary>
     internal static double IntPower(int _Val, int exp)
     {
-        double num = PowerOf(_Val, exp);
-        return num;
+        return PowerOf(_Val, exp);
     }
 
     /// <summary>
@@ -1026,8 +982,7 @@ internal partial class Module1 {
 
     internal static unsafe cv* ForwardCv(cv* _Val)
     {
-        cv* cvPtr = _Val;
-        return cvPtr;
+        return _Val;
     }
 
     /// <summary>
@@ -1045,20 +1000,17 @@ internal partial class Module1 {
         {
             sbytePtr = _Left;
         }
-        sbyte** _Local1 = sbytePtr;
-        return _Local1;
+        return sbytePtr;
     }
 
     internal static unsafe sbyte* AllocateNarrowCount(CStringAlloc* dq, ulong* _Count)
     {
-        sbyte* sbytePtr = AllocateNarrow(dq, (ulong)(*(long*)_Count));
-        return sbytePtr;
+        return AllocateNarrow(dq, *_Count);
     }
 
     internal static unsafe sbyte* UnfancyNarrow(sbyte* _Ptr)
     {
-        sbyte* sbytePtr = _Ptr;
-        return sbytePtr;
+        return _Ptr;
     }
 
     internal static unsafe dz* ConstructBlock24GPair(dz* dz, _Zero_then_variadic_args_t _Zero_then_variadic_args_t)
@@ -1070,8 +1022,7 @@ internal partial class Module1 {
 
     internal static unsafe CyHandle* ForwardCyHandle(CyHandle* _Arg)
     {
-        CyHandle* cyPtr = _Arg;
-        return cyPtr;
+        return _Arg;
     }
 
     internal static unsafe ea* ConstructBlock24FPair(ea* ea, _Zero_then_variadic_args_t _Zero_then_variadic_args_t)
@@ -1095,44 +1046,37 @@ internal partial class Module1 {
         {
             chrPtr = _Left;
         }
-        char** _Local1 = chrPtr;
-        return _Local1;
+        return chrPtr;
     }
 
     internal static unsafe char* AllocateWideCount(WStringAlloc* ds, ulong* _Count)
     {
-        char* chrPtr = AllocateWide(ds, (ulong)(*(long*)_Count));
-        return chrPtr;
+        return AllocateWide(ds, *_Count);
     }
 
     internal static unsafe char* UnfancyWide(char* _Ptr)
     {
-        char* chrPtr = _Ptr;
-        return chrPtr;
+        return _Ptr;
     }
 
     internal static unsafe da* ForwardDa(da* _Val)
     {
-        da* daPtr = _Val;
-        return daPtr;
+        return _Val;
     }
 
     internal static unsafe char* UnfancyWideConst(char* _Ptr)
     {
-        char* _Ptr1 = _Ptr;
-        return _Ptr1;
+        return _Ptr;
     }
 
     internal static unsafe WStringBase* AddressOfWStringBase(WStringBase* _Val)
     {
-        WStringBase* dnPtr = _Val;
-        return dnPtr;
+        return _Val;
     }
 
     internal static unsafe WStringAlloc* ForwardWStringAlloc(WStringAlloc* _Arg)
     {
-        WStringAlloc* dsPtr = _Arg;
-        return dsPtr;
+        return _Arg;
     }
 
     /// <summary>
@@ -1155,20 +1099,17 @@ internal partial class Module1 {
 
     internal static unsafe CStringBase* AddressOfCStringBase(CStringBase* _Val)
     {
-        CStringBase* djPtr = _Val;
-        return djPtr;
+        return _Val;
     }
 
     internal static ulong ConvertLength(ulong _Len)
     {
-        ulong num = _Len;
-        return num;
+        return _Len;
     }
 
     internal static unsafe CStringAlloc* ForwardCStringAlloc(CStringAlloc* _Arg)
     {
-        CStringAlloc* dqPtr = _Arg;
-        return dqPtr;
+        return _Arg;
     }
 
     internal static unsafe dp* ConstructNarrowPairWithAlloc(dp* dp, _One_then_variadic_args_t _One_then_variadic_args_t, CStringAlloc* _Val1)
@@ -1187,20 +1128,17 @@ internal partial class Module1 {
 
     internal static unsafe dg* ForwardDg(dg* _Val)
     {
-        dg* dgPtr = _Val;
-        return dgPtr;
+        return _Val;
     }
 
     internal static unsafe char* ReturnWidePtr(char* _Val)
     {
-        char* chrPtr = _Val;
-        return chrPtr;
+        return _Val;
     }
 
     internal static unsafe sbyte* ReturnNarrowPtr(sbyte* _Val)
     {
-        sbyte* sbytePtr = _Val;
-        return sbytePtr;
+        return _Val;
     }
 
     internal static unsafe void DestroyWord4Range(NativeWord4* _First, NativeWord4* _Last, du* _Al)
@@ -1305,8 +1243,7 @@ internal partial class Module1 {
 
     internal static unsafe char* WideIteratorPtr(bn* bn)
     {
-        char* chPtr = UnfancyWideIterator((char*)(*(long*)bn));
-        return chPtr;
+        return UnfancyWideIterator((char*)(*(long*)bn));
     }
 
     internal static unsafe dv* ConstructDv(dv* dv)
@@ -1321,47 +1258,40 @@ internal partial class Module1 {
 
     internal static unsafe char* AllocateWide(WStringAlloc* ds, ulong _Count)
     {
-        char* chrPtr = (char*)AllocateAligned(WideByteCount(_Count));
-        return chrPtr;
+        return (char*)AllocateAligned(WideByteCount(_Count));
     }
 
     internal static unsafe sbyte* AllocateNarrow(CStringAlloc* dq, ulong _Count)
     {
-        sbyte* sbytePtr = (sbyte*)AllocateAligned(NarrowByteCount(_Count));
-        return sbytePtr;
+        return (sbyte*)AllocateAligned(NarrowByteCount(_Count));
     }
 
     internal static unsafe ej* NativeWord8Allocator(ei* ei)
     {
-        ej* ejPtr = (ej*)ei;
-        return ejPtr;
+        return (ej*)ei;
     }
 
     internal static unsafe ulong WideMaxSize(WStringAlloc* _)
     {
         // Equals 2^63 - 1, the largest count whose byte size at two per char still fits ulong;
         // WideByteCount checks the same bound.
-        ulong num = 9223372036854775807;
-        return num;
+        return long.MaxValue;
     }
 
     internal static unsafe ulong NarrowMaxSize(CStringAlloc* _)
     {
         // Narrow text is not doubled, so the full ulong range is reported.
-        ulong num = 18446744073709551615;
-        return num;
+        return ulong.MaxValue;
     }
 
     internal static long MaxDifference()
     {
-        long num = 9223372036854775807;
-        return num;
+        return long.MaxValue;
     }
 
     internal static unsafe int* ForwardIntPtr(int* _Arg)
     {
-        int* _Arg1 = _Arg;
-        return _Arg1;
+        return _Arg;
     }
 
     internal static unsafe void DestroyWideIteratorRange(bn* _First, bn* _Last)
@@ -1370,38 +1300,32 @@ internal partial class Module1 {
 
     internal static unsafe char** ForwardWidePtrPtr(char** _Arg)
     {
-        char** chrPtr = _Arg;
-        return chrPtr;
+        return _Arg;
     }
 
     internal static unsafe NativeBlock24G* ForwardBlock24G(NativeBlock24G* _Arg)
     {
-        NativeBlock24G* csPtr = _Arg;
-        return csPtr;
+        return _Arg;
     }
 
     internal static unsafe NativeWord4* ForwardWord4(NativeWord4* _Arg)
     {
-        NativeWord4* cuPtr = _Arg;
-        return cuPtr;
+        return _Arg;
     }
 
     internal static unsafe int* ForwardInt(int* _Arg)
     {
-        int* _0Arg = _Arg;
-        return _0Arg;
+        return _Arg;
     }
 
     internal static unsafe CyHandle* ForwardCyHandleArg(CyHandle* _Arg)
     {
-        CyHandle* cy0 = _Arg;
-        return cy0;
+        return _Arg;
     }
 
     internal static unsafe WStringAlloc* ForwardWStringAllocArg(WStringAlloc* _Arg)
     {
-        WStringAlloc* dsPtr = _Arg;
-        return dsPtr;
+        return _Arg;
     }
 
     internal static unsafe void ConstructWidePtrSlotCopy(char** _Obj, char** value)
@@ -1420,14 +1344,12 @@ internal partial class Module1 {
 
     internal static unsafe CStringAlloc* ForwardCStringAllocArg(CStringAlloc* _Arg)
     {
-        CStringAlloc* dqPtr = _Arg;
-        return dqPtr;
+        return _Arg;
     }
 
     internal static unsafe NativeBlock24G* UnfancyBlock24G(NativeBlock24G* _Ptr)
     {
-        NativeBlock24G* csPtr = _Ptr;
-        return csPtr;
+        return _Ptr;
     }
 
     internal static unsafe void DestroyBlock24GElement(dt* allocator, NativeBlock24G* _Ptr)
@@ -1437,8 +1359,7 @@ internal partial class Module1 {
 
     internal static unsafe CyHandle* UnfancyCyHandle(CyHandle* _Ptr)
     {
-        CyHandle* cy0 = _Ptr;
-        return cy0;
+        return _Ptr;
     }
 
     internal static unsafe void DestroyCyHandleElement(dw* allocator, CyHandle* _Ptr)
@@ -1448,14 +1369,12 @@ internal partial class Module1 {
 
     internal static unsafe char** AddressOfWidePtr(char** _Val)
     {
-        char** chrPtr = _Val;
-        return chrPtr;
+        return _Val;
     }
 
     internal static unsafe char** ForwardWidePtr(char** _Arg)
     {
-        char** chrPtr = _Arg;
-        return chrPtr;
+        return _Arg;
     }
 
     internal static unsafe char** PlaceWidePtr(char** _Location, char** _Xargs)
@@ -1465,20 +1384,17 @@ internal partial class Module1 {
         char** chrPtr = ForwardWidePtr(_Xargs);
         char** _0Location = chrPtr1;
         *(long*)_0Location = *(long*)chrPtr;
-        char** chrPtr2 = _0Location;
-        return chrPtr2;
+        return _0Location;
     }
 
     internal static unsafe sbyte** AddressOfNarrowPtr(sbyte** _Val)
     {
-        sbyte** sbytePtr = _Val;
-        return sbytePtr;
+        return _Val;
     }
 
     internal static unsafe sbyte** ForwardNarrowPtr(sbyte** _Arg)
     {
-        sbyte** sbytePtr = _Arg;
-        return sbytePtr;
+        return _Arg;
     }
 
     internal static unsafe sbyte** PlaceNarrowPtr(sbyte** _Location, sbyte** _Xargs)
@@ -1487,20 +1403,17 @@ internal partial class Module1 {
         sbyte** sbytePtr = ForwardNarrowPtr(_Xargs);
         sbyte** _0Location = sbytePtr1;
         *(long*)_0Location = *(long*)sbytePtr;
-        sbyte** sbytePtr2 = _0Location;
-        return sbytePtr2;
+        return _0Location;
     }
 
     internal static unsafe WStringAlloc* ForwardWStringAllocMove(WStringAlloc* _Arg)
     {
-        WStringAlloc* dsPtr = _Arg;
-        return dsPtr;
+        return _Arg;
     }
 
     internal static unsafe sbyte** ForwardNarrowPtrMove(sbyte** _Arg)
     {
-        sbyte** sbytePtr = _Arg;
-        return sbytePtr;
+        return _Arg;
     }
 
     internal static unsafe sbyte** PlaceNarrowPtrMove(sbyte** _Location, sbyte** _Xargs)
@@ -1509,14 +1422,12 @@ internal partial class Module1 {
         sbyte** sbytePtr = ForwardNarrowPtrMove(_Xargs);
         sbyte** _0Location = sbytePtr1;
         *(long*)_0Location = *(long*)sbytePtr;
-        sbyte** sbytePtr2 = _0Location;
-        return sbytePtr2;
+        return _0Location;
     }
 
     internal static unsafe CStringAlloc* ForwardCStringAllocMove(CStringAlloc* _Arg)
     {
-        CStringAlloc* dqPtr = _Arg;
-        return dqPtr;
+        return _Arg;
     }
 
     /// <summary>
@@ -1534,8 +1445,7 @@ internal partial class Module1 {
 
     internal static unsafe char* UnfancyWideIterator(char* _Ptr)
     {
-        char* chrPtr = _Ptr;
-        return chrPtr;
+        return _Ptr;
     }
 
     /// <summary>
@@ -1572,7 +1482,7 @@ internal partial class Module1 {
     internal static ulong WideByteCount(ulong _Count)
     {
         ulong num;
-        if (_Count > 9223372036854775807)
+        if (_Count > long.MaxValue)
         {
             ThrowLengthError();
         }
