@@ -30,7 +30,8 @@ internal partial class Module1 {
     }
 
     /// <summary>
-    /// Destroys through the bad_alloc path, which ends at DestroyException like the other exception types here.
+    /// Destroys through the bad_alloc path, which ends at DestroyException like the other exception
+    /// types here.
     /// </summary>
     internal static unsafe void DestroyBadArrayNewLength(bad_array_new_length* badLength)
     {
@@ -165,7 +166,8 @@ internal partial class Module1 {
     }
 
     /// <summary>
-    /// Only a non-null counter reaches ReleaseSharedReference; a default-constructed count is zero and is skipped.
+    /// Only a non-null counter reaches ReleaseSharedReference; a default-constructed count is zero
+    /// and is skipped.
     /// </summary>
     internal static unsafe void DestroySharedCount(boost.detail.shared_count* shared_count)
     {
@@ -177,8 +179,8 @@ internal partial class Module1 {
     }
 
     /// <summary>
-    /// Copies the counter pointer and then calls AddSharedReference on it, so each copy owns one share; a null
-    /// source gives a null copy and no call.
+    /// Copies the counter pointer and then calls AddSharedReference on it, so each copy owns one
+    /// share; a null source gives a null copy and no call.
     /// </summary>
     internal static unsafe boost.detail.shared_count* ConstructSharedCount(boost.detail.shared_count* target, boost.detail.shared_count* source)
     {
@@ -193,8 +195,8 @@ internal partial class Module1 {
     }
 
     /// <summary>
-    /// Exchanges the two counter pointers without calling AddSharedReference or ReleaseSharedReference, so the shares move and no
-    /// count changes.
+    /// Exchanges the two counter pointers without calling AddSharedReference or
+    /// ReleaseSharedReference, so the shares move and no count changes.
     /// </summary>
     internal static unsafe void SwapSharedCount(boost.detail.shared_count* shared_count1, boost.detail.shared_count* shared_count)
     {
@@ -305,8 +307,9 @@ internal partial class Module1 {
     }
 
     /// <summary>
-    /// ReleaseErrorInfo runs while the old pointer is still in place and AddErrorInfoReference runs after the new one is stored;
-    /// moving the store or swapping these calls would apply each call to the wrong container.
+    /// ReleaseErrorInfo runs while the old pointer is still in place and AddErrorInfoReference runs
+    /// after the new one is stored; moving the store or swapping these calls would apply each call
+    /// to the wrong container.
     /// </summary>
     internal static unsafe void ResetErrorInfoRef(boost.exception_detail.ErrorInfoRef* p, boost.exception_detail.error_info_container* _Pnode)
     {
@@ -322,8 +325,8 @@ internal partial class Module1 {
     }
 
     /// <summary>
-    /// Copies the container pointer and then calls AddErrorInfoReference on the copy; ReleaseErrorInfo does not run because p held
-    /// nothing before.
+    /// Copies the container pointer and then calls AddErrorInfoReference on the copy;
+    /// ReleaseErrorInfo does not run because p held nothing before.
     /// </summary>
     internal static unsafe boost.exception_detail.ErrorInfoRef* ConstructErrorInfoRef(boost.exception_detail.ErrorInfoRef* p, boost.exception_detail.ErrorInfoRef* other)
     {
@@ -375,8 +378,8 @@ internal partial class Module1 {
     }
 
     /// <summary>
-    /// When IsCStringBaseLarge(dj) is true the first eight bytes of dj hold a pointer to the text; otherwise the
-    /// characters are stored inside dj, starting at its address.
+    /// When IsCStringBaseLarge(dj) is true the first eight bytes of dj hold a pointer to the text;
+    /// otherwise the characters are stored inside dj, starting at its address.
     /// </summary>
     internal static unsafe sbyte* CStringBasePtr(CStringBase* dj)
     {
@@ -518,8 +521,8 @@ internal partial class Module1 {
     }
 
     /// <summary>
-    /// Same rule as CStringBasePtr: when IsWStringBaseLarge(dn) is true the first eight bytes point to the text,
-    /// otherwise the text starts at dn.
+    /// Same rule as CStringBasePtr: when IsWStringBaseLarge(dn) is true the first eight bytes point
+    /// to the text, otherwise the text starts at dn.
     /// </summary>
     internal static unsafe char* WStringBasePtr(WStringBase* dn)
     {
@@ -964,7 +967,8 @@ internal partial class Module1 {
     }
 
     /// <summary>
-    /// The allocator part is set up first, then ConstructBlock24IValue builds the rest at the same address.
+    /// The allocator part is set up first, then ConstructBlock24IValue builds the rest at the same
+    /// address.
     /// </summary>
     internal static unsafe dx* ConstructBlock24IPair(dx* dx, _Zero_then_variadic_args_t _Zero_then_variadic_args_t)
     {
@@ -1080,8 +1084,8 @@ internal partial class Module1 {
     }
 
     /// <summary>
-    /// The allocator argument is passed through but not stored; only ConstructWStringBase initialises the string
-    /// part.
+    /// The allocator argument is passed through but not stored; only ConstructWStringBase
+    /// initialises the string part.
     /// </summary>
     internal static unsafe dm* ConstructWidePairWithAlloc(dm* dm, _One_then_variadic_args_t _One_then_variadic_args_t, WStringAlloc* _Val1)
     {
@@ -1449,9 +1453,9 @@ internal partial class Module1 {
     }
 
     /// <summary>
-    /// Zero bytes gives null without allocating. When IsConstantEvaluated() is false, requests of 4096 bytes or
-    /// more go to AllocateLargeAligned and smaller ones to AllocateBytes; when IsConstantEvaluated() is true every request goes to
-    /// AllocateBytes.
+    /// Zero bytes gives null without allocating. When IsConstantEvaluated() is false, requests of
+    /// 4096 bytes or more go to AllocateLargeAligned and smaller ones to AllocateBytes; when
+    /// IsConstantEvaluated() is true every request goes to AllocateBytes.
     /// </summary>
     internal static unsafe void* AllocateAligned(ulong _Bytes)
     {
@@ -1476,8 +1480,8 @@ internal partial class Module1 {
     }
 
     /// <summary>
-    /// Counts above 2^63 - 1 reach ThrowLengthError before the doubling, because doubling them would wrap past
-    /// ulong's range; 2^63 × 2 wraps to 0. This bound equals WideMaxSize.
+    /// Counts above 2^63 - 1 reach ThrowLengthError before the doubling, because doubling them
+    /// would wrap past ulong's range; 2^63 × 2 wraps to 0. This bound equals WideMaxSize.
     /// </summary>
     internal static ulong WideByteCount(ulong _Count)
     {
@@ -1514,10 +1518,10 @@ internal partial class Module1 {
     }
 
     /// <summary>
-    /// With c from Block24ICapacity and limit m from Block24IMaxSize: if c + c/2 fits within m, the result is the larger of
-    /// c + c/2 and _Newsize, otherwise m. The test is written as a subtraction so the sum is only
-    /// formed once it is known to fit. Example: c = 10 with _Newsize 11 gives 15; with _Newsize 20
-    /// gives 20.
+    /// With c from Block24ICapacity and limit m from Block24IMaxSize: if c + c/2 fits within m, the
+    /// result is the larger of c + c/2 and _Newsize, otherwise m. The test is written as a
+    /// subtraction so the sum is only formed once it is known to fit. Example: c = 10 with _Newsize
+    /// 11 gives 15; with _Newsize 20 gives 20.
     /// </summary>
     internal static unsafe ulong CalculateBlock24IGrowth(NativeBlock24I* cr, ulong _Newsize)
     {
@@ -1548,7 +1552,8 @@ internal partial class Module1 {
     }
 
     /// <summary>
-    /// Same growth rule as CalculateBlock24IGrowth, using Block24HCapacity and Block24HMaxSize; the two must stay in step.
+    /// Same growth rule as CalculateBlock24IGrowth, using Block24HCapacity and Block24HMaxSize; the
+    /// two must stay in step.
     /// </summary>
     internal static unsafe ulong CalculateBlock24HGrowth(NativeBlock24H* ct, ulong _Newsize)
     {
