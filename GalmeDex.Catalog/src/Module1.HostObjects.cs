@@ -110,19 +110,19 @@ internal partial class Module1
 	internal unsafe static co*
 		ReturnCoPtr(co* _Ptr)
     {
-		return (co*)_Ptr;
+		return _Ptr;
     }
 
 	internal unsafe static co*
 		ReturnCoArg(co* _Arg)
     {
-		return (co*)_Arg;
+		return _Arg;
     }
 
 	internal unsafe static NativeLayouts.ip*
 		ReturnIpArg(NativeLayouts.ip* _Arg)
     {
-		return (NativeLayouts.ip*)_Arg;
+		return _Arg;
     }
 
 	internal unsafe static NativeLayouts.ip*
@@ -136,7 +136,7 @@ internal partial class Module1
     {
 		co* result = (co*)*(long*)_Val;
 		*(long*)_Val = *(long*)_New_val;
-		return (co*)result;
+		return result;
     }
 
 	internal unsafe static NativeLayouts.jf*
@@ -161,7 +161,7 @@ internal partial class Module1
 	internal unsafe static NativeLayouts.cg*
 		ReturnCgArg(NativeLayouts.cg* _Val)
     {
-		return (NativeLayouts.cg*)_Val;
+		return _Val;
     }
 
 	internal unsafe static void
@@ -388,13 +388,13 @@ internal partial class Module1
 	internal unsafe static co*
 		ReturnCoForCopy(co* _Arg)
     {
-		return (co*)_Arg;
+		return _Arg;
     }
 
 	internal unsafe static co*
 		ReturnCoForMove(co* _Arg)
     {
-		return (co*)_Arg;
+		return _Arg;
     }
 
 	internal unsafe static co*
@@ -406,19 +406,19 @@ internal partial class Module1
 	internal unsafe static co**
 		ReturnCoPtrArg(co** _Arg)
     {
-		return (co**)_Arg;
+		return _Arg;
     }
 
 	internal unsafe static NativeLayouts._Zero_then_variadic_args_t*
 		ReturnZeroTagPtr(NativeLayouts._Zero_then_variadic_args_t* _Arg)
     {
-		return (NativeLayouts._Zero_then_variadic_args_t*)_Arg;
+		return _Arg;
     }
 
 	internal unsafe static ulong*
 		ReturnUlongPtr(ulong* _Arg)
     {
-		return (ulong*)_Arg;
+		return _Arg;
     }
 
 	internal unsafe static NativeLayouts.lh*
@@ -496,9 +496,9 @@ internal partial class Module1
 	internal unsafe static ulong
 		ExchangeUlong(ulong* _Val, ulong* _New_val)
     {
-		ulong result = (ulong)(*(long*)_Val);
-		*(long*)_Val = *(long*)_New_val;
-		return (ulong)result;
+		ulong result = *_Val;
+		*_Val = *_New_val;
+		return result;
     }
 
 	internal unsafe static void
@@ -570,13 +570,13 @@ internal partial class Module1
 	internal unsafe static co*
 		PlacementNewCo(co* _Location, co* a)
     {
-		return MoveAssignCo((co*)@new(8uL, (void*)_Location), ReturnCoForCopy(a));
+		return MoveAssignCo((co*)@new(8uL, _Location), ReturnCoForCopy(a));
     }
 
 	internal unsafe static co*
 		PlacementNewCoFromB(co* _Location, co* a)
     {
-		return MoveAssignCo((co*)@new(8uL, (void*)_Location), ReturnCoForMove(a));
+		return MoveAssignCo((co*)@new(8uL, _Location), ReturnCoForMove(a));
     }
 
 	internal unsafe static FreeAttributeSetRef**
@@ -597,9 +597,9 @@ internal partial class Module1
 		ReleaseFreeAttributeSetRef(a);
 		if ((A_1 & 1u) != 0u)
         {
-			delete((void*)a, 8uL);
+			delete(a, 8uL);
 		}
-		return (void*)a;
+		return a;
 	}
 
 	internal unsafe static FreeAttributeSetRef*
@@ -628,7 +628,7 @@ internal partial class Module1
 	internal unsafe static void*
 		PlacementNew(ulong __unnamed000, void* _Where, __clr_placement_new_t __unnamed002)
     {
-		return (void*)_Where;
+		return _Where;
 	}
 
 	internal unsafe static CNOI_FreeAttribute*
@@ -991,7 +991,7 @@ internal partial class Module1
     {
 		GalmeDex.Catalog.GeometryComponent** result = (GalmeDex.Catalog.GeometryComponent**)*(long*)_Val;
 		*(long*)_Val = *(long*)_New_val;
-		return (GalmeDex.Catalog.GeometryComponent**)result;
+		return result;
     }
 
 	internal unsafe static NativeLayouts.ma*
@@ -1104,7 +1104,7 @@ internal partial class Module1
 	internal unsafe static GalmeDex.Catalog.GeometryComponent**
 		AllocateComponents(NativeLayouts.lz* _Al, ulong* _Count)
 	{
-		return AllocateComponentsRaw(_Al, (ulong)(*(long*)_Count));
+		return AllocateComponentsRaw(_Al, *_Count);
 	}
 
 	internal unsafe static GalmeDex.Catalog.GeometryComponent**
@@ -1152,9 +1152,9 @@ internal partial class Module1
     internal unsafe static GalmeDex.Catalog.GeometryComponent**
 		PlacementNewComponent(GalmeDex.Catalog.GeometryComponent** _Location, GalmeDex.Catalog.GeometryComponent** a)
     {
-		GalmeDex.Catalog.GeometryComponent** ptr = (GalmeDex.Catalog.GeometryComponent**)@new(8uL, (void*)_Location);
+		GalmeDex.Catalog.GeometryComponent** ptr = (GalmeDex.Catalog.GeometryComponent**)@new(8uL, _Location);
 		*(long*)ptr = *(long*)ReturnComponentPtrB(a);
-		return (GalmeDex.Catalog.GeometryComponent**)ptr;
+		return ptr;
     }
 
     internal unsafe static NativeLayouts.cg*

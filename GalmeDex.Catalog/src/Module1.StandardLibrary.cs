@@ -89,7 +89,7 @@ internal partial class Module1 {
     internal static unsafe ulong* MinByValue(ulong* _Left, ulong* _Right)
     {
         ulong* ptr;
-        if (*(ulong*)_Right < (ulong)(*(long*)_Left))
+        if (*_Right < *_Left)
         {
             ptr = _Right;
         }
@@ -507,7 +507,7 @@ internal partial class Module1 {
     internal static unsafe bt* ConstructWideIteratorBase(bt* bt, char* _Parg, _Container_base0* _Pstring)
     {
         *(long*)bt = (long)_Parg;
-        IteratorAdopt((_Iterator_base0*)bt, (void*)_Pstring);
+        IteratorAdopt((_Iterator_base0*)bt, _Pstring);
         return bt;
     }
 
@@ -565,7 +565,7 @@ internal partial class Module1 {
     internal static unsafe ulong* MaxByValue(ulong* _Left, ulong* _Right)
     {
         ulong* ptr;
-        if (*(ulong*)_Left < (ulong)(*(long*)_Right))
+        if (*_Left < *_Right)
         {
             ptr = _Right;
         }
@@ -996,7 +996,7 @@ internal partial class Module1 {
     internal static unsafe sbyte** MaxNarrowPtr(sbyte** _Left, sbyte** _Right)
     {
         sbyte** sbytePtr;
-        if ((ulong)(*(long*)_Left) < (ulong)(*(long*)_Right))
+        if (*_Left < *_Right)
         {
             sbytePtr = _Right;
         }
@@ -1042,7 +1042,7 @@ internal partial class Module1 {
     internal static unsafe char** MaxWidePtr(char** _Left, char** _Right)
     {
         char** chrPtr;
-        if ((ulong)(*(long*)_Left) < (ulong)(*(long*)_Right))
+        if (*_Left < *_Right)
         {
             chrPtr = _Right;
         }
@@ -1166,7 +1166,7 @@ internal partial class Module1 {
         }
         else
         {
-            long* _0Obj = (long*)PlacementNew(8, (void*)AddressOfWidePtr(_Obj), default(__clr_placement_new_t));
+            long* _0Obj = (long*)PlacementNew(8, AddressOfWidePtr(_Obj), default(__clr_placement_new_t));
             *_0Obj = *(long*)ForwardWidePtr(value);
         }
     }
@@ -1180,7 +1180,7 @@ internal partial class Module1 {
         }
         else
         {
-            long* slot = (long*)PlacementNew(8, (void*)AddressOfNarrowPtr(_Obj), default(__clr_placement_new_t));
+            long* slot = (long*)PlacementNew(8, AddressOfNarrowPtr(_Obj), default(__clr_placement_new_t));
             *slot = *(long*)ForwardNarrowPtr(value);
         }
     }
@@ -1205,7 +1205,7 @@ internal partial class Module1 {
         }
         else
         {
-            long* _0Obj = (long*)PlacementNew(8, (void*)AddressOfNarrowPtr(_Obj), default(__clr_placement_new_t));
+            long* _0Obj = (long*)PlacementNew(8, AddressOfNarrowPtr(_Obj), default(__clr_placement_new_t));
             *_0Obj = *(long*)ForwardNarrowPtrMove(value);
         }
     }
@@ -1341,7 +1341,7 @@ internal partial class Module1 {
         }
         else
         {
-            long* slot = (long*)PlacementNew(8, (void*)AddressOfWidePtr(_Obj), default(__clr_placement_new_t));
+            long* slot = (long*)PlacementNew(8, AddressOfWidePtr(_Obj), default(__clr_placement_new_t));
             *slot = *(long*)ForwardWidePtrCopy(value);
         }
     }
@@ -1384,7 +1384,7 @@ internal partial class Module1 {
     internal static unsafe char** PlaceWidePtr(char** _Location, char** _Xargs)
     {
         // Writes the pointer read from _Xargs into _Location and returns _Location.
-        char** chrPtr1 = (char**)PlacementNew(8, (void*)_Location, default(__clr_placement_new_t));
+        char** chrPtr1 = (char**)PlacementNew(8, _Location, default(__clr_placement_new_t));
         char** chrPtr = ForwardWidePtr(_Xargs);
         char** _0Location = chrPtr1;
         *(long*)_0Location = *(long*)chrPtr;
@@ -1403,7 +1403,7 @@ internal partial class Module1 {
 
     internal static unsafe sbyte** PlaceNarrowPtr(sbyte** _Location, sbyte** _Xargs)
     {
-        sbyte** sbytePtr1 = (sbyte**)PlacementNew(8, (void*)_Location, default(__clr_placement_new_t));
+        sbyte** sbytePtr1 = (sbyte**)PlacementNew(8, _Location, default(__clr_placement_new_t));
         sbyte** sbytePtr = ForwardNarrowPtr(_Xargs);
         sbyte** _0Location = sbytePtr1;
         *(long*)_0Location = *(long*)sbytePtr;
@@ -1422,7 +1422,7 @@ internal partial class Module1 {
 
     internal static unsafe sbyte** PlaceNarrowPtrMove(sbyte** _Location, sbyte** _Xargs)
     {
-        sbyte** sbytePtr1 = (sbyte**)PlacementNew(8, (void*)_Location, default(__clr_placement_new_t));
+        sbyte** sbytePtr1 = (sbyte**)PlacementNew(8, _Location, default(__clr_placement_new_t));
         sbyte** sbytePtr = ForwardNarrowPtrMove(_Xargs);
         sbyte** _0Location = sbytePtr1;
         *(long*)_0Location = *(long*)sbytePtr;
