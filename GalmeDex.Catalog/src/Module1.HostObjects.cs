@@ -128,7 +128,7 @@ internal partial class Module1
 	internal unsafe static NativeLayouts.ip*
 		IdentityIp(NativeLayouts.ip* _Arg)
     {
-		return (NativeLayouts.ip*)_Arg;
+		return _Arg;
     }
 
 	internal unsafe static co*
@@ -1128,7 +1128,7 @@ internal partial class Module1
 	internal unsafe static GalmeDex.Catalog.GeometryComponent**
 		PassThroughComponentPointer(GalmeDex.Catalog.GeometryComponent** _Arg)
     {
-		return (GalmeDex.Catalog.GeometryComponent**)_Arg;
+		return _Arg;
     }
 
 	internal unsafe static GalmeDex.Catalog.GeometryComponent**
@@ -1235,19 +1235,19 @@ internal partial class Module1
 	internal unsafe static NativeLayouts.ho*
 		PassThroughHo(NativeLayouts.ho* _Arg)
     {
-		return (NativeLayouts.ho*)_Arg;
+		return _Arg;
     }
 
 	internal unsafe static NativeLayouts.hs*
 		PassThroughHs(NativeLayouts.hs* _Arg)
     {
-		return (NativeLayouts.hs*)_Arg;
+		return _Arg;
     }
 
 	internal unsafe static NativeLayouts.hl*
 		PassThroughHl(NativeLayouts.hl* _Arg)
     {
-		return (NativeLayouts.hl*)_Arg;
+		return _Arg;
     }
 
 	internal unsafe static void

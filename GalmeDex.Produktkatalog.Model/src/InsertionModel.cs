@@ -77,7 +77,7 @@ namespace GalmeDex.Produktkatalog.Model
             for (int i = 0; i < insertionSettings.AvaliblePoints.Count; i++)
             {
                 validPoints[i] = new HashSet<int>(insertionSettings.AvaliblePoints[i]);
-            };
+            }
             ObjectInsertionOptions.SetAllValidPoints(validPoints);
 
             // Default needs at least two entries: index 1 is the front point and index 0 the
