@@ -26,27 +26,27 @@ internal enum eInteractorMessage
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct CNOI_Geometry { }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct CNOI_PresentationStyle { }
 [StructLayout(LayoutKind.Sequential, Size = 1)] internal struct __clr_placement_new_t { }
+[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct BasisMacroPlacementRef { }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct co { }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct cq { }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct cy { }
-[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct GeoLine3DRef { }
+[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct DatabaseRef { }
+[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct FreeAttributeRef { }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct FreeAttributeSetRef { }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct GeoBRep3DRef { }
-[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct PresentationStyleRef { }
+[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct GeoLine3DRef { }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct GeometryRef { }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct kz { }
-[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct FreeAttributeRef { }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct lb { }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct lc { }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct lf { }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct lg { }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct lq { }
-[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct DatabaseRef { }
-[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct BasisMacroPlacementRef { }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct lw { }
-[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct ObjectInputWrapperHandle { }
-[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct ViewModelHandle { }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct mp { }
+[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct ObjectInputWrapperHandle { }
+[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct PresentationStyleRef { }
+[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct ViewModelHandle { }
 
 namespace NativeLayouts
 {
