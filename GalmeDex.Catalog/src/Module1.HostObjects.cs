@@ -398,7 +398,7 @@ internal partial class Module1
     }
 
 	internal unsafe static co*
-		MoveAssignCo(co* a, co* other)
+		CopyConstructCo(co* a, co* other)
     {
 		return (co*)ConstructDbObjectRef((NativeLayouts.DbObjectRef*)a, (CNOI_DBObject*)*(long*)other);
     }
@@ -514,9 +514,9 @@ internal partial class Module1
     }
 
 	internal unsafe static void
-		ConstructCoAtFromB(NativeLayouts.ip* __unnamed000, co* _Ptr, co* a)
+		ConstructCoAtMove(NativeLayouts.ip* __unnamed000, co* _Ptr, co* a)
     {
-		PlacementNewCoFromB(_Ptr, ReturnCoForMove(a));
+		PlacementNewCoMove(_Ptr, ReturnCoForMove(a));
     }
 
 	internal unsafe static NativeLayouts.le*
@@ -570,13 +570,13 @@ internal partial class Module1
 	internal unsafe static co*
 		PlacementNewCo(co* _Location, co* a)
     {
-		return MoveAssignCo((co*)@new(8uL, _Location), ReturnCoForCopy(a));
+		return CopyConstructCo((co*)@new(8uL, _Location), ReturnCoForCopy(a));
     }
 
 	internal unsafe static co*
-		PlacementNewCoFromB(co* _Location, co* a)
+		PlacementNewCoMove(co* _Location, co* a)
     {
-		return MoveAssignCo((co*)@new(8uL, _Location), ReturnCoForMove(a));
+		return CopyConstructCo((co*)@new(8uL, _Location), ReturnCoForMove(a));
     }
 
 	internal unsafe static FreeAttributeSetRef**
